@@ -335,6 +335,14 @@ namespace TelbeRen.FrameGeneratorGui
             DifferentialPanel.Enabled = DifferentialEnabled.Checked;
         }
 
+        private void ResetButton_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void InterferenceSetupDialog_VisibleChanged(object sender, EventArgs e)
+        {
+        }
+
         private void CloseButton_Click(object sender, EventArgs e)
         {
             // Hiding instead of closing keeps this instance and its DisplayRequest subscription

@@ -1,8 +1,6 @@
 using TelbeRen.ValiFrame.Base;
 using TelbeRen.ValiFrame.Instruments;
-using TelbeRen.ValiFrame.Instruments.M8000;
 using TelbeRen.ValiFrame.UserInterface;
-using SequenceParser;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -62,7 +60,7 @@ namespace TelbeRen.FrameGeneratorGui
 
             if (parameters.ContainsKey(FrameGeneratorParameter.OutputDataAVoltageHigh))
             {
-                OutputLevelChanged(FrameGeneratorChannel.ReferenceClock);
+                OutputLevelChanged(FrameGeneratorChannel.RefClock);
             }
             if (parameters.ContainsKey(FrameGeneratorParameter.OutputDataAVoltageLow))
             {
@@ -83,7 +81,7 @@ namespace TelbeRen.FrameGeneratorGui
 
             if (parameters.ContainsKey(FrameGeneratorParameter.LsGenOutputDataAVoltageHigh))
             {
-                LsGenOutputLevelChanged(FrameGeneratorChannel.ReferenceClock);
+                LsGenOutputLevelChanged(FrameGeneratorChannel.RefClock);
             }
             if (parameters.ContainsKey(FrameGeneratorParameter.LsGenOutputDataAVoltageLow))
             {
@@ -217,15 +215,15 @@ namespace TelbeRen.FrameGeneratorGui
                 }
 
                 //ExtClk
-                if (m_FrameGenerator.GeneratorClockSource == FrameGeneratorClockSource.External)
+                if (m_FrameGenerator.GeneratorClockSource == FrameGeneratorClockSource.FRAME_GENERATOR_CLOCK_EXTERNAL)
                 {
                     timingStatus.Append(" ext.");
                 }
-                else if (m_FrameGenerator.GeneratorClockSource == FrameGeneratorClockSource.Pll)
+                else if (m_FrameGenerator.GeneratorClockSource == FrameGeneratorClockSource.FRAME_GENERATOR_CLOCK_EXTERNAL_PHASE_LOCKED_TO_INTERNAL)
                 {
                     timingStatus.Append(" PLL");
                 }
-                else if (m_FrameGenerator.GeneratorClockSource == FrameGeneratorClockSource.ClockMultiplier)
+                else if (m_FrameGenerator.GeneratorClockSource == FrameGeneratorClockSource.FRAME_GENERATOR_CLOCK_EXTERNAL_MULTIPLIER)
                 {
                     timingStatus.Append(" ClkMult");
                 }
@@ -543,7 +541,7 @@ namespace TelbeRen.FrameGeneratorGui
             }
 
             // Initialize clock voltages.
-            FrameGeneratorChannel referenceChannel = FrameGeneratorChannel.ReferenceClock;
+            FrameGeneratorChannel referenceChannel = FrameGeneratorChannel.RefClock;
             if (m_OutputCaps.HasClockOutput)
             {
                 if (!IsOutputChannelDefined(referenceChannel))

@@ -5,16 +5,7 @@ using System.Runtime.Serialization.Formatters.Soap;
 using System.Threading;
 using System.Windows.Forms;
 using TelbeRen.ValiFrame.Base;
-using TelbeRen.ValiFrame.Base.Services;
 using TelbeRen.ValiFrame.Instruments;
-using TelbeRen.ValiFrame.Instruments.Devices.Generic;
-using TelbeRen.ValiFrame.Instruments.Devices.PatternGenerators.Dsga;
-using TelbeRen.ValiFrame.Instruments.Devices.PatternGenerators.Generic;
-using TelbeRen.ValiFrame.Instruments.Eye;
-using TelbeRen.ValiFrame.Instruments.Eye.ResultsAdapter;
-using TelbeRen.ValiFrame.Instruments.FrameGeneratorSetups;
-using TelbeRen.ValiFrame.Utility;
-using VFUserInterface.Containers;
 using Resources = TelbeRen.FrameGeneratorGui.Properties.Resources;
 
 namespace TelbeRen.FrameGeneratorGui
@@ -28,7 +19,7 @@ namespace TelbeRen.FrameGeneratorGui
 			List<OutputLevels> outputList = new List<OutputLevels>();
 
 			// Allways keep four levels defined
-			for (FrameGeneratorChannel channel = FrameGeneratorChannel.Channel1; channel <= FrameGeneratorChannel.Channel4; channel++)
+			for (FrameGeneratorChannel channel = FrameGeneratorChannel.Data0; channel <= FrameGeneratorChannel.Data3; channel++)
 			{
 				// Only channels whose numeric value is below the instrument's LS-Gen data output
 				// count are kept. Higher ones are removed, so the dictionary never holds levels
@@ -63,11 +54,11 @@ namespace TelbeRen.FrameGeneratorGui
 			{
 				// The combined entry is marked as a collection. The apply loops skip it, so it
 				// never reaches the hardware as its own channel.
-				m_Parameters.LsGenLevels[FrameGeneratorChannel.AllChannels] = new GuiOutputLevels(outputList);
+				m_Parameters.LsGenLevels[FrameGeneratorChannel.DataAll] = new GuiOutputLevels(outputList);
 			}
 
 			// Same for the clock channel
-			FrameGeneratorChannel clockChannel = FrameGeneratorChannel.Clock;
+			FrameGeneratorChannel clockChannel = FrameGeneratorChannel.RefClock;
 			// The clock entry is handled apart from the data channels and never joins the
 			// AllChannels collection.
 			if (m_OutputCaps.LsGenHasClockOutput)

@@ -6,7 +6,6 @@ using TelbeRen.ValiFrame.Base;
 using TelbeRen.ValiFrame.Instruments;
 using TelbeRen.ValiFrame.Framework.UserInterface;
 using TelbeRen.ValiFrame.Instruments.FrameGeneratorGui;
-using TelbeRen.ValiFrame.Logging;
 
 
 namespace TelbeRen.FrameGeneratorGui
@@ -858,12 +857,12 @@ namespace TelbeRen.FrameGeneratorGui
                 // GND50Ohm needs both a termination voltage and the generator's 50-ohm-to-ground
                 // setting. In every other terminated case the mode is Voltage.
                 if (SelectedOutputLevel.HasTerminationVoltage == true && m_FrameGenerator.Use50OhmToGNDTermination)
-                    m_TerminationMode.Value = TerminationModeE.GND50Ohm;
+                    m_TerminationMode.Value = TerminationModeE.unterminatedGNDTermination50;
                 else
-                    m_TerminationMode.Value = TerminationModeE.Voltage;
+                    m_TerminationMode.Value = TerminationModeE.floating;
             }
             else
-                m_TerminationMode.Value = TerminationModeE.NoTermination;
+                m_TerminationMode.Value = TerminationModeE.unterminated;
         }
 
         /// <summary>
@@ -880,12 +879,12 @@ namespace TelbeRen.FrameGeneratorGui
             if (LsGenSelectedOutputLevel.Terminated == true)
             {
                 if (LsGenSelectedOutputLevel.HasTerminationVoltage == true && m_FrameGenerator.Use50OhmToGNDTermination)
-                    m_LsGenTerminationMode.Value = TerminationModeE.GND50Ohm;
+                    m_LsGenTerminationMode.Value = TerminationModeE.unterminatedGNDTermination50;
                 else
-                    m_LsGenTerminationMode.Value = TerminationModeE.Voltage;
+                    m_LsGenTerminationMode.Value = TerminationModeE.floating;
             }
             else
-                m_LsGenTerminationMode.Value = TerminationModeE.NoTermination;
+                m_LsGenTerminationMode.Value = TerminationModeE.unterminated;
         }
 
         #endregion

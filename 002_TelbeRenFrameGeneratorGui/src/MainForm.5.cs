@@ -75,12 +75,12 @@ namespace TelbeRen.FrameGeneratorGui{
       if (m_Parameters.Levels.Count == 0) // may crash if count==0
         return;
       // read GUI and update parameters
-      if (((VFParameter<TerminationModeE>)m_TerminationMode).Value == TerminationModeE.Left)
+      if (((VFParameter<TerminationModeE>)m_TerminationMode).Value == TerminationModeE.unterminated)
       {
         SelectedOutputLevel.Terminated = false;
         SelectedOutputLevel.HasTerminationVoltage = false;
       }
-      else if (((VFParameter<TerminationModeE>)m_TerminationMode).Value == TerminationModeE.Right)
+      else if (((VFParameter<TerminationModeE>)m_TerminationMode).Value == TerminationModeE.unterminatedGNDTermination50)
       {
         SelectedOutputLevel.Terminated = true;
         SelectedOutputLevel.HasTerminationVoltage = true;
@@ -99,12 +99,12 @@ namespace TelbeRen.FrameGeneratorGui{
       if (m_Parameters.LsGenLevels.Count == 0) // may crash if count==0
         return;
       // read GUI and update parameters
-      if (((VFParameter<TerminationModeE>)m_LsGenTerminationMode).Value == TerminationModeE.Left)
+      if (((VFParameter<TerminationModeE>)m_LsGenTerminationMode).Value == TerminationModeE.unterminated)
       {
         LsGenSelectedOutputLevel.Terminated = false;
         LsGenSelectedOutputLevel.HasTerminationVoltage = false;
       }
-      else if (((VFParameter<TerminationModeE>)m_LsGenTerminationMode).Value == TerminationModeE.Right)
+      else if (((VFParameter<TerminationModeE>)m_LsGenTerminationMode).Value == TerminationModeE.unterminatedGNDTermination50)
       {
         LsGenSelectedOutputLevel.Terminated = true;
         LsGenSelectedOutputLevel.HasTerminationVoltage = true;

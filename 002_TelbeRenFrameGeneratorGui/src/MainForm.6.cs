@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TelbeRen.ValiFrame.Base;
-using TelbeRen.ValiFrame.Core;
 using TelbeRen.ValiFrame.Instruments;
-using TelbeRen.ValiFrame.Instruments.Exploration;
-using TelbeRen.ValiFrame.Instruments.FrameGenerator;
-using TelbeRen.ValiFrame.SequenceParser;
 using TelbeRen.ValiFrame.UserInterface;
 using Microsoft.Win32;
 
@@ -40,6 +36,21 @@ namespace TelbeRen.FrameGeneratorGui
             public double PreShoot;
             public bool ForceAmplitudeEnabled;
             public double ForceAmplitudeLevel;
+        }
+
+        /// <summary>
+        /// The outputs of the connected generators.
+        /// </summary>
+        private struct OutputCaps
+        {
+            public bool HasClockOutput;
+            public bool LsGenHasClockOutput;
+            public int DataOutputCount;
+            public int LsGenDataOutputCount;
+        }
+
+        private void ConnectionStatusChanged()
+        {
         }
     }
 }

@@ -25,9 +25,9 @@ namespace TelbeRen.FrameGeneratorGui
 		private InterferenceSetupDialog m_InterferenceSetupDialog;
 		private IFrameGeneratorDialog m_TimingSetupDialog;
 
-		private readonly ManualResetEvent m_AbortSequencerPolling = new ManualResetEvent(false);
-		private readonly ManualResetEvent m_AbortErrorRatioPolling = new ManualResetEvent(false);
-		private readonly ManualResetEvent m_AbortOutputStatePolling = new ManualResetEvent(false);
+		private ManualResetEvent m_AbortSequencerPolling = new ManualResetEvent(false);
+		private ManualResetEvent m_AbortErrorRatioPolling = new ManualResetEvent(false);
+		private ManualResetEvent m_AbortOutputStatePolling = new ManualResetEvent(false);
 
 		private Thread m_SequencerPollingThread;
 		private Thread m_BerPollingThread;
@@ -43,8 +43,6 @@ namespace TelbeRen.FrameGeneratorGui
 		private IApplicationControl m_ApplicationControl;
 
 		private UserControl m_ApplicationPanel;
-		private LevelSliderTargetE m_LevelSliderTarget = LevelSliderTargetE.High;
-		private LevelSliderTargetE m_LsGenLevelSliderTarget = LevelSliderTargetE.High;
 
 
 		private Parameters m_Parameters;

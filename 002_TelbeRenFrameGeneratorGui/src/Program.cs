@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using TelbeRen.ValiFrame.Base;
-using TelbeRen.ValiFrame.Core;
 using TelbeRen.ValiFrame.Instruments;
-using TelbeRen.ValiFrame.Instruments.FrameGenerator;
-using TelbeRen.ValiFrame.SequenceParser;
 using TelbeRen.ValiFrame.UserInterface;
 
 namespace TelbeRen.FrameGeneratorGui
@@ -14,6 +11,16 @@ namespace TelbeRen.FrameGeneratorGui
     /// </summary>
     public static class Program
     {
+        /// <summary>
+        /// Entry point: starts the GUI for the one product group there is.
+        /// </summary>
+        /// <param name="args">Start parameters.</param>
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Start(ProductGroupE.M8000, args);
+        }
+
         /// <summary>
         /// Start the GUI. Returns first on exit.
         /// </summary>

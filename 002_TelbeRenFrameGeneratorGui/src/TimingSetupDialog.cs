@@ -154,6 +154,10 @@ namespace TelbeRen.FrameGeneratorGui
 			CdrPanel.Enabled = CustomCdrSettingsCheckBox.Checked;
 		}
 
+		private void TimingSetupDialog_VisibleChanged(object sender, EventArgs e)
+		{
+		}
+
 		#region Private Methods
 		private void ConnectionStatusChanged()
 		{
