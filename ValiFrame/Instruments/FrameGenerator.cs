@@ -1,11 +1,20 @@
 using System;
 using System.Collections.Generic;
+using Stubs.Bert;
 using TelbeRen.ValiFrame.Base;
 
 namespace TelbeRen.ValiFrame.Instruments
 {
-	public class FrameGenerator
+	public partial class FrameGenerator
 	{
+		private BertSession m_Bert;
+		private BertSession m_LsGenerator;
+
+		private void RaiseDisplayRequest(FrameGeneratorParameters parameters)
+		{
+			DisplayRequest?.Invoke(parameters);
+		}
+
 		public struct InterferenceCapabilities
 		{
 			public bool CommonMode;
@@ -58,11 +67,6 @@ namespace TelbeRen.ValiFrame.Instruments
 		public void SetGeneratorEqualization(double preShoot, double deEmphasis, bool b) { throw new NotImplementedException(); }
 		public void InitializeInstruments(bool b) { throw new NotImplementedException(); }
 		public void WaitUntilInstrumentsAreReady() { throw new NotImplementedException(); }
-		public void PreProcessScripts(IApplicationControl applicationControl) { throw new NotImplementedException(); }
-		public void GeneratePatternSequences() { throw new NotImplementedException(); }
-		public void DownloadSequences(string patternPath) { throw new NotImplementedException(); }
-		public PatternSequence GeneratePatternSequence(string script) { throw new NotImplementedException(); }
-		public PatternSequence GenerateLowSpeedGeneratorPatternSequence(string script) { throw new NotImplementedException(); }
 		public void RestartSequencer() { throw new NotImplementedException(); }
 		public void BreakSequencerLoop() { throw new NotImplementedException(); }
 		public int GetSequencerState() { throw new NotImplementedException(); }
