@@ -337,10 +337,32 @@ namespace TelbeRen.FrameGeneratorGui
 
         private void ResetButton_Click(object sender, EventArgs e)
         {
+            // Both modes off and every value back to its default, then applied as the Apply
+            // button does.
+            CommonEnabled.Checked = false;
+            DifferentialEnabled.Checked = false;
+            CommonAmplitude.Value.SetToDefault();
+            CommonFrequency.Value.SetToDefault();
+            DifferentialAmplitude.Value.SetToDefault();
+            DifferentialFrequency.Value.SetToDefault();
+
+            ApplyButton_Click(sender, e);
         }
 
         private void InterferenceSetupDialog_VisibleChanged(object sender, EventArgs e)
         {
+            // On showing, the controls take the generator's values again, so changes that were
+            // not applied before the dialog was closed are discarded.
+            if (Visible)
+            {
+                m_Generator.DisplaySpecificSettings(new[] {
+                    FrameGeneratorParameter.CommonInterferenceEnable,
+                    FrameGeneratorParameter.CommonInterferenceAmplitude,
+                    FrameGeneratorParameter.CommonInterferenceFrequency,
+                    FrameGeneratorParameter.DifferentialInterferenceEnable,
+                    FrameGeneratorParameter.DifferentialInterferenceAmplitude,
+                    FrameGeneratorParameter.DifferentialInterferenceFrequency });
+            }
         }
 
         private void CloseButton_Click(object sender, EventArgs e)

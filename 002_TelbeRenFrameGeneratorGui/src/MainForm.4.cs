@@ -329,6 +329,12 @@ namespace TelbeRen.FrameGeneratorGui
 
         private void SetPatternPathMenuItem_Click(object sender, System.EventArgs e)
         {
+            // DownloadPattern writes the pattern files into this folder at each download.
+            string folder = SelectFolder("Folder the pattern files are written to at each pattern download", m_PatternPath);
+            if (folder != null)
+            {
+                m_PatternPath = folder;
+            }
         }
 
         #region Classlevel Declarations

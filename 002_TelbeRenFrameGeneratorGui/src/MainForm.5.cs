@@ -179,10 +179,37 @@ namespace TelbeRen.FrameGeneratorGui{
 
     void ResourceUsageInfoMenuItem_Click(Object sender, EventArgs e)
     {
+      using (var process = System.Diagnostics.Process.GetCurrentProcess())
+      {
+        StringBuilder message = new StringBuilder();
+        message.Append("Working set:\t" + (process.WorkingSet64 >> 20) + " MB\r\n");
+        message.Append("Private memory:\t" + (process.PrivateMemorySize64 >> 20) + " MB\r\n");
+        message.Append("Managed heap:\t" + (GC.GetTotalMemory(false) >> 20) + " MB\r\n");
+        message.Append("Handles:\t" + process.HandleCount + "\r\n");
+        message.Append("Threads:\t" + process.Threads.Count);
+        Services.UserInteraction.ShowMessage(message.ToString(), "Resource Usage Information", UserInteraction.OptionsE.Ok, UserInteraction.IconE.Information);
+      }
     }
 
     void CollectGarbageMenuItem_Click(Object sender, EventArgs e)
     {
+      // Objects freed by finalizers are collected in the second pass.
+      GC.Collect();
+      GC.WaitForPendingFinalizers();
+      GC.Collect();
+    }
+
+    /// <summary>
+    /// Lets the user pick a folder; null when cancelled.
+    /// </summary>
+    string SelectFolder(string description, string selectedPath)
+    {
+      using (var dialog = new FolderBrowserDialog())
+      {
+        dialog.Description = description;
+        dialog.SelectedPath = selectedPath;
+        return dialog.ShowDialog(this) == DialogResult.OK ? dialog.SelectedPath : null;
+      }
     }
 
     #endregion
@@ -307,10 +334,91 @@ namespace TelbeRen.FrameGeneratorGui{
 
     void GenerateJBertFilesMenuItem_Click(Object sender, EventArgs e)
     {
+      string folder = SelectFolder("Folder the post-processed script and the pattern files are written to", m_PatternPath);
+      if (folder == null)
+        return;
+
+      bool scriptsWritten = false;
+      RunWithProgressDialog("Generating J-BERT files...", delegate
+      {
+        try
+        {
+          UpdateParametersFromGui();
+          // One script per instrument, as the post-processed script viewer makes them.
+          string[] names = m_FrameGenerator.InstrumentNames;
+          if (names == null || names.Length == 0)
+            names = new string[] { null };
+
+          var scriptMaker = new SequenceScriptMaker();
+          scriptMaker.EnforceSeparateSequences = true;
+          foreach (string name in names)
+          {
+            string script = GetScript(name);
+            if (script == null)
+              return;
+
+            UpdateProgressDialogText("Post-processing script...");
+            PatternSequence sequence = (!string.IsNullOrEmpty(name) && name == m_FrameGenerator.LowSpeedGeneratorName)
+              ? m_FrameGenerator.GenerateLowSpeedGeneratorPatternSequence(script)
+              : m_FrameGenerator.GeneratePatternSequence(script);
+            if (sequence == null)
+              return;
+
+            File.WriteAllText(Path.Combine(folder, "PostProcessedScript" + (name == null ? "" : "_" + name) + ".txt"),
+              scriptMaker.GenerateSequenceScript(sequence));
+          }
+          scriptsWritten = true;
+        }
+        catch (PlaintextScriptException exception)
+        {
+          ErrorDialog.ShowError(this, "Syntax Error", "Generating the post-processed script failed: " + exception.Plaintext + ".", exception);
+        }
+        catch (Exception exception)
+        {
+          ErrorDialog.ShowError(this, "Error", "Writing the post-processed script files failed.", exception);
+        }
+
+        // The pattern files are written by the pattern download, which needs the instruments.
+        if (scriptsWritten && m_FrameGenerator.Connected)
+        {
+          string patternPath = m_PatternPath;
+          m_PatternPath = folder;
+          DownloadPattern();
+          m_PatternPath = patternPath;
+        }
+      }, false);
+
+      if (scriptsWritten && !m_FrameGenerator.Connected)
+      {
+        Services.UserInteraction.ShowMessage("The post-processed script was written to " + folder + ". " +
+          "The pattern files are written at a pattern download only: connect to the instruments to get them too.",
+          "Generate J-BERT Files", UserInteraction.OptionsE.Ok, UserInteraction.IconE.Information);
+      }
     }
 
     void GenerateValiFrameScriptFilesMenuItem_Click(Object sender, EventArgs e)
     {
+      string folder = SelectFolder("Folder the ValiFrame script files are written to", "");
+      if (folder == null)
+        return;
+
+      try
+      {
+        this.Cursor = Cursors.WaitCursor;
+        GenerateValiFrameScripts(folder);
+      }
+      catch (PlaintextScriptException exception)
+      {
+        ErrorDialog.ShowError(this, "Syntax Error", "Generating the ValiFrame script files failed: " + exception.Plaintext + ".", exception);
+      }
+      catch (Exception exception)
+      {
+        ErrorDialog.ShowError(this, "Error", "Generating the ValiFrame script files failed.", exception);
+      }
+      finally
+      {
+        this.Cursor = Cursors.Default;
+      }
     }
 
     #endregion
@@ -376,10 +484,58 @@ namespace TelbeRen.FrameGeneratorGui{
 
     void SetAutoAlignTimeoutMenuItem_Click(Object sender, EventArgs e)
     {
+      using (Form prompt = new Form())
+      {
+        NumericUpDown secondsBox = new NumericUpDown();
+        Button okButton = new Button();
+        Button cancelButton = new Button();
+        Label label = new Label();
+
+        prompt.SuspendLayout();
+        prompt.ClientSize = new Size(260, 90);
+        prompt.FormBorderStyle = FormBorderStyle.FixedDialog;
+        prompt.MaximizeBox = false;
+        prompt.MinimizeBox = false;
+        prompt.ShowInTaskbar = false;
+        prompt.StartPosition = FormStartPosition.CenterParent;
+        prompt.Text = "Set Auto-Align Timeout";
+
+        label.Location = new Point(10, 10);
+        label.Size = new Size(240, 20);
+        label.Text = "Timeout in seconds (0: the default of 3 minutes):";
+
+        secondsBox.Location = new Point(10, 32);
+        secondsBox.Size = new Size(100, 20);
+        secondsBox.Maximum = 3600;
+        secondsBox.Value = m_OverrideAutoAlignTimeOut ? (decimal)m_AutoAlignTimeOut.TotalSeconds : 0;
+
+        okButton.Text = "&OK";
+        okButton.Location = new Point(95, 60);
+        okButton.DialogResult = DialogResult.OK;
+        cancelButton.Text = "&Cancel";
+        cancelButton.Location = new Point(175, 60);
+        cancelButton.DialogResult = DialogResult.Cancel;
+
+        prompt.Controls.AddRange(new Control[] { label, secondsBox, okButton, cancelButton });
+        prompt.AcceptButton = okButton;
+        prompt.CancelButton = cancelButton;
+        prompt.ResumeLayout(true);
+
+        if (prompt.ShowDialog(this) == DialogResult.OK)
+        {
+          m_OverrideAutoAlignTimeOut = secondsBox.Value > 0;
+          if (m_OverrideAutoAlignTimeOut)
+            m_AutoAlignTimeOut = TimeSpan.FromSeconds((double)secondsBox.Value);
+        }
+      }
     }
 
     void ShowPropertiesFileMenuItem_Click(Object sender, EventArgs e)
     {
+      Services.UserInteraction.ShowMessage(
+        "Application configuration:\r\n" + System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath +
+        "\r\n\r\nUser settings:\r\n" + System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath,
+        "Application Config Files", UserInteraction.OptionsE.Ok, UserInteraction.IconE.Information);
     }
 
     void PollSequencerStatusMenuItem_Click(Object sender, EventArgs e)

@@ -49,8 +49,42 @@ namespace TelbeRen.FrameGeneratorGui
             public int LsGenDataOutputCount;
         }
 
+        /// <summary>
+        /// Takes the outputs of the newly connected (or disconnected) instruments: the level
+        /// dictionaries and channel lists follow the output capabilities, the levels are read back
+        /// from the generator, and the Connect/Apply button switches its job.
+        /// </summary>
         private void ConnectionStatusChanged()
         {
+            m_OutputCaps.HasClockOutput = m_FrameGenerator.HasClockOutput;
+            m_OutputCaps.DataOutputCount = m_FrameGenerator.DataOutputCount;
+            m_OutputCaps.LsGenHasClockOutput = m_FrameGenerator.LsGenHasClockOutput;
+            m_OutputCaps.LsGenDataOutputCount = m_FrameGenerator.LsGenDataOutputCount;
+
+            // The dictionaries first: the channel lists select an entry of them, and the read-back
+            // below fills only the channels they hold.
+            UpdateOutputLevelsDictionary();
+            UpdateLsGenOutputLevelsDictionary();
+            LoadLevelsChannel();
+            LoadLsGenLevelsChannel();
+
+            // Single channels only; the DataAll entry groups the data channels' own levels.
+            foreach (FrameGeneratorChannel channel in new[] { FrameGeneratorChannel.RefClock, FrameGeneratorChannel.Data0,
+                FrameGeneratorChannel.Data1, FrameGeneratorChannel.Data2, FrameGeneratorChannel.Data3 })
+            {
+                OutputLevelChanged(channel);
+                LsGenOutputLevelChanged(channel);
+            }
+
+            UpdateVoltageLevelsControls();
+            CheckAnalyzerCapabilities();
+            ActivateOutputStatePolling();
+
+            // Connected, the button applies the settings (see ConnectApplyButton_Click).
+            ConnectApplyButton.Text = m_FrameGenerator.Connected ? "&Apply" : "&Connect...";
+            QuickInfo.SetToolTip(ConnectApplyButton, m_FrameGenerator.Connected
+                ? "Apply all settings to the instruments (with Shift: apply the pattern only)"
+                : "Connect to instruments");
         }
     }
 }

@@ -72,7 +72,7 @@ namespace TelbeRen.FrameGeneratorGui
 
 		private bool m_ExpertModeEnabled = false;
 
-		private bool m_MouseDown = true;
+		private bool m_MouseDown = false;
 
 		private VFEnum<EqualizationPanel.Tab> m_EqualizationTab;
 
