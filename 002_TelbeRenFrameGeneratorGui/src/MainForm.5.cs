@@ -200,14 +200,15 @@ namespace TelbeRen.FrameGeneratorGui{
     }
 
     /// <summary>
-    /// Lets the user pick a folder; null when cancelled.
+    /// Lets the user pick a folder, starting at selectedPath or else at the current directory;
+    /// null when cancelled.
     /// </summary>
     string SelectFolder(string description, string selectedPath)
     {
       using (var dialog = new FolderBrowserDialog())
       {
         dialog.Description = description;
-        dialog.SelectedPath = selectedPath;
+        dialog.SelectedPath = selectedPath != "" ? selectedPath : Environment.CurrentDirectory;
         return dialog.ShowDialog(this) == DialogResult.OK ? dialog.SelectedPath : null;
       }
     }
