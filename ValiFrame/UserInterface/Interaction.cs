@@ -1,22 +1,84 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using TelbeRen.ValiFrame.Base;
 
 namespace TelbeRen.ValiFrame.UserInterface
 {
+	/// <summary>
+	/// Asks the user with message boxes.
+	/// </summary>
 	public class VisualUserInteraction : UserInteraction
 	{
-		public override ResultE ShowMessage(string message, string title, OptionsE options, IconE icon) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Shows the message in a message box with the asked buttons and icon and returns the user's answer.
+		/// </summary>
+		public override ResultE ShowMessage(string message, string title, OptionsE options, IconE icon)
+		{
+			MessageBoxButtons buttons = options == OptionsE.OKCancel ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK;
+			MessageBoxIcon boxIcon = icon == IconE.Error ? MessageBoxIcon.Error : icon == IconE.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Information;
+			return MessageBox.Show(message, title, buttons, boxIcon) == DialogResult.OK ? ResultE.OK : ResultE.Cancel;
+		}
 	}
 
+	/// <summary>
+	/// Binds parameters to controls, both ways.
+	/// </summary>
 	public static class VFBindingFactory
 	{
-		public static void Bind<T>(ComboBox comboBox, VFEnum<T> parameter) where T : struct { throw new NotImplementedException(); }
+		/// <summary>
+		/// Lets the combo box offer the parameter's visible values and follow its value; a selection
+		/// by the user sets the value. The combo box is hidden while the parameter is not visible.
+		/// </summary>
+		public static void Bind<T>(ComboBox comboBox, VFEnum<T> parameter) where T : struct
+		{
+			bool updating = false;
+			Action showValue = () =>
+			{
+				updating = true;
+				comboBox.SelectedIndex = comboBox.Items.IndexOf(parameter.Value);
+				updating = false;
+			};
+			Action fill = () =>
+			{
+				updating = true;
+				comboBox.Items.Clear();
+				comboBox.Items.AddRange(parameter.VisibleValues.Cast<object>().ToArray());
+				showValue();
+			};
+			Action showAccess = () => comboBox.Visible = parameter.AccessRights.Value != VFAccessRights.NotVisible;
+
+			comboBox.SelectedIndexChanged += (sender, e) =>
+			{
+				if (!updating && comboBox.SelectedIndex >= 0)
+				{
+					parameter.Value = (T)comboBox.SelectedItem;
+				}
+			};
+			parameter.ValueChanged += (sender, e) => showValue();
+			parameter.VisibleValuesChanged += (sender, e) => fill();
+			parameter.AccessRights.Changed += (sender, e) => showAccess();
+			fill();
+			showAccess();
+		}
 	}
 
+	/// <summary>
+	/// Puts windows back where they were.
+	/// </summary>
 	public static class WindowStartupPosition
 	{
-		public static void RestoreFormPosition(Form form, Point location) { throw new NotImplementedException(); }
+		/// <summary>
+		/// Puts the form at the saved location when that lies on a screen; else the form keeps its own start position.
+		/// </summary>
+		public static void RestoreFormPosition(Form form, Point location)
+		{
+			if (Screen.AllScreens.Any(screen => screen.WorkingArea.Contains(location)))
+			{
+				form.StartPosition = FormStartPosition.Manual;
+				form.Location = location;
+			}
+		}
 	}
 }
