@@ -2,6 +2,9 @@ using TelbeRen.ValiFrame.Base;
 using TelbeRen.ValiFrame.Instruments;
 using Xunit;
 
+// Forms and the framework's static state are shared, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
 	public class BaseTests
