@@ -385,9 +385,20 @@ namespace TelbeRen.ValiFrame.Instruments
 	public struct GenericSystemConnectionInfo
 	{
 		/// <summary>
-		/// The BERT's VISA address.
+		/// The BERT address used until another is set.
 		/// </summary>
-		public string BertAddress { get; set; }
+		public const string DefaultBertAddress = "TCPIP0::localhost::hislip0::INSTR";
+
+		private string m_BertAddress;
+
+		/// <summary>
+		/// The BERT's VISA address; <see cref="DefaultBertAddress"/> until set.
+		/// </summary>
+		public string BertAddress
+		{
+			get { return m_BertAddress ?? DefaultBertAddress; }
+			set { m_BertAddress = value; }
+		}
 
 		/// <summary>
 		/// The LS generator's VISA address; empty without one.
