@@ -169,7 +169,7 @@ namespace Stubs.Bert
 			}
 		}
 
-		/// <summary>Power-on state: outputs off (the overall switch on), measurement stopped.</summary>
+		/// <summary>Power-on state: outputs off (the overall switch on), no jitter, measurement stopped.</summary>
 		public void Reset()
 		{
 			Change(() =>
@@ -179,6 +179,7 @@ namespace Stubs.Bert
 					output.Enabled = false;
 				}
 				OutputsOn = true;
+				m_Jitter.Clear();
 				m_BerRunning = false;
 				m_ReceivedBits = m_ErrorBits = 0;
 				DataRate = 8e9;

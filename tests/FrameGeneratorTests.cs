@@ -106,10 +106,13 @@ namespace Tests
 			levels.SetLevels(0.3, -0.1);
 			m_Generator.SetLevels(FrameGeneratorChannel.Data1, levels, true);
 			m_Generator.SetDataRate(20e9, 0, false, 100e6, FrameGeneratorClockSource.FRAME_GENERATOR_CLOCK_INTERNAL, 1, 1, true, M8000ClkMultLoopBandwidthE.LOW);
+			m_Generator.SetOverallOutputState(false);
 			m_Generator.Connect();
-			Assert.Equal(8e9, m_Generator.GetDataRate());
+			Assert.Equal(new object[] { 8e9, true }, new object[] { m_Generator.GetDataRate(), m_Generator.GetOverallOutputState() });
 
 			m_Generator.InitializeInstruments(true);
+
+			Assert.False(m_Generator.GetOverallOutputState());
 
 			Assert.Equal(0.3, m_Generator.GetLevels(FrameGeneratorChannel.Data1).SingleEndedHighLevel, 9);
 			Assert.Equal(BertSession.MaxDataRate, m_Generator.GetDataRate());

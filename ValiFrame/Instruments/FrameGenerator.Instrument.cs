@@ -11,6 +11,9 @@ namespace TelbeRen.ValiFrame.Instruments
 	public partial class FrameGenerator
 	{
 		private ErrorRatioMeasurementResult m_LastMeasurement;
+		private bool m_OutputsEnabled;
+		private bool m_LsGenOutputsEnabled;
+		private bool m_OverallOutputState = true;
 
 		/// <summary>
 		/// What the connected BERT offers for interference.
@@ -93,6 +96,7 @@ namespace TelbeRen.ValiFrame.Instruments
 		public void EnableOutputs(bool enable)
 		{
 			EnableOutputs(m_Bert, enable);
+			m_OutputsEnabled = enable;
 		}
 
 		/// <summary>
@@ -101,14 +105,15 @@ namespace TelbeRen.ValiFrame.Instruments
 		public void EnableLsGenOutputs(bool enable)
 		{
 			EnableOutputs(m_LsGenerator, enable);
+			m_LsGenOutputsEnabled = enable;
 		}
 
 		/// <summary>
-		/// The BERT's outputs are on as a whole; false when not connected.
+		/// The BERT's outputs are on as a whole.
 		/// </summary>
 		public bool GetOverallOutputState()
 		{
-			return m_Bert?.OutputsOn == true;
+			return m_Bert?.OutputsOn ?? m_OverallOutputState;
 		}
 
 		/// <summary>
@@ -117,6 +122,7 @@ namespace TelbeRen.ValiFrame.Instruments
 		public void SetOverallOutputState(bool enabled)
 		{
 			m_Bert?.SetOutputsOn(enabled);
+			m_OverallOutputState = enabled;
 		}
 
 		/// <summary>
@@ -325,7 +331,7 @@ namespace TelbeRen.ValiFrame.Instruments
 		#region Instruments
 
 		/// <summary>
-		/// Sends every setting to the connected instruments.
+		/// Sends every setting and the output switches to the connected instruments.
 		/// </summary>
 		/// <param name="reset">Put the instruments into their default state first.</param>
 		public void InitializeInstruments(bool reset)
@@ -342,9 +348,12 @@ namespace TelbeRen.ValiFrame.Instruments
 			}
 			SendLevels(bert, m_Levels);
 			SendLevels(lsGenerator, m_LsGenLevels);
+			EnableOutputs(bert, m_OutputsEnabled);
+			EnableOutputs(lsGenerator, m_LsGenOutputsEnabled);
+			bert.SetOutputsOn(m_OverallOutputState);
 			SetGeneratorEqualization(m_PreShoot.Value, m_DeEmphasis.Value, true);
-			SetJitterSources(GetJitterSourcesCopy());
 			SetDataRate(m_DataRate.Value, m_DataRateDeviation.Value, m_AutoDataRate.Value, m_ReferenceClock.Value, m_ClockSource.Value, 1, 1, true, m_ClkMultLoopBandwidth.Value);
+			SetJitterSources(GetJitterSourcesCopy());
 			SetClockRecovery(m_UseClockRecovery.Value, m_CustomClockRecovery.Value, m_LoopBandwidth.Value, m_Peaking.Value, m_LoopSelection.Value, m_TransitionDensity.Value, true, m_TrackSsc.Value, m_SscDeviation.Value, 0, M8000CdrLoopOrderE.LOOP_FIRST);
 			AdaptAllAnalyzerClock(m_FollowSystemClock.Value, m_AnalyzerSymbolRate.Value);
 			if (bert.AnalyzerEqualizations.Contains(m_AnalyzerEqualization.Value))
