@@ -144,22 +144,22 @@ namespace Tests
 		[Fact]
 		public void SavesAndLoadsTheSettingsWithTheModulesOwn()
 		{
-			var moduleSetting = new VFValue("Module Value", 1, UnitType.unitNone);
+			var moduleSetting = new VFParameter<string>("Module Script", "");
 			m_Generator.AddSettings(moduleSetting);
 			m_Generator.UseSequencer = true;
 			m_Generator.SetDataRate(10e9, 0, false, 100e6, FrameGeneratorClockSource.FRAME_GENERATOR_CLOCK_INTERNAL, 1, 1, true, M8000ClkMultLoopBandwidthE.LOW);
-			moduleSetting.Value = 2;
+			moduleSetting.Value = "A: 01\r\nB: 10\n";
 			string file = Path.GetTempFileName();
 			try
 			{
 				m_Generator.SaveSettings(file);
 				m_Generator.RestoreDefaultSettings();
-				Assert.Equal(new[] { 8e9, 1 }, new[] { m_Generator.DataRate, moduleSetting.Value });
+				Assert.Equal(new object[] { 8e9, "" }, new object[] { m_Generator.DataRate, moduleSetting.Value });
 				m_Raised.Clear();
 
 				m_Generator.LoadSettings(file);
 
-				Assert.Equal(new[] { 10e9, 2 }, new[] { m_Generator.DataRate, moduleSetting.Value });
+				Assert.Equal(new object[] { 10e9, "A: 01\r\nB: 10\n" }, new object[] { m_Generator.DataRate, moduleSetting.Value });
 				Assert.Equal(10e9.ToString(), Raised(Key.DataRate));
 				Assert.True(m_Generator.UseSequencer);
 			}

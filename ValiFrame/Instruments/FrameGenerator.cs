@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 using Stubs.Bert;
 using TelbeRen.ValiFrame.Base;
@@ -266,7 +267,11 @@ namespace TelbeRen.ValiFrame.Instruments
 		/// </summary>
 		public void SaveSettings(string fileName)
 		{
-			new XDocument(new XElement(SettingsRootName, m_Settings.Select(ToXml))).Save(fileName);
+			// Line breaks in values are written as entities so that they are read back unchanged.
+			using (XmlWriter writer = XmlWriter.Create(fileName, new XmlWriterSettings { Indent = true, NewLineHandling = NewLineHandling.Entitize }))
+			{
+				new XDocument(new XElement(SettingsRootName, m_Settings.Select(ToXml))).Save(writer);
+			}
 		}
 
 		/// <summary>
