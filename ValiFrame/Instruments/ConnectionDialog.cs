@@ -184,7 +184,7 @@ namespace TelbeRen.ValiFrame.Instruments.FrameGeneratorGui
 			this.Name = "ConnectionDialog";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Connect Instruments";
+			this.Text = "Connection";
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
