@@ -109,12 +109,13 @@ namespace TelbeRen.FrameGeneratorGui
                 return;
             }
 
-            // A mode is sent as enabled only when both its checkbox is checked and its group box
-            // is enabled.
-            m_Parameters.CommonEnable     = CommonEnabled.Checked && CommonGroup.Enabled;
+            // A mode is sent as enabled when its checkbox is checked; the CheckedChanged handlers
+            // clear the checkbox of a disabled group. The group's Enabled is not read here: it
+            // also reads false while a modal dialog (the progress dialog this runs under) is shown.
+            m_Parameters.CommonEnable     = CommonEnabled.Checked;
             m_Parameters.CommonAmplitude  = CommonAmplitude.Value.Value;
             m_Parameters.CommonFrequency  = CommonFrequency.Value.Value;
-            m_Parameters.DifferentialEnable    = DifferentialEnabled.Checked  && DifferentialGroup.Enabled;
+            m_Parameters.DifferentialEnable    = DifferentialEnabled.Checked;
             m_Parameters.DifferentialAmplitude = DifferentialAmplitude.Value.Value;
             m_Parameters.DifferentialFrequency = DifferentialFrequency.Value.Value;
         }
