@@ -126,7 +126,7 @@ namespace Tests
 
 			m_Generator.SetDataRate(5e9, 10, false, 120e6, FrameGeneratorClockSource.FRAME_GENERATOR_CLOCK_EXTERNAL_PHASE_LOCKED_TO_INTERNAL, 1, 1, true, M8000ClkMultLoopBandwidthE.HIGH);
 
-			Assert.Equal(5e9 / 42, m_Generator.ReferenceClockAdjusted);
+			Assert.Equal(5e9 / 42 / 1e6, m_Generator.ReferenceClockAdjusted);
 			Assert.Equal((5e9 / 42).ToString(), Raised(Key.GENERATOR_REF_CLOCK_ACTUAL));
 			Assert.Equal("FRAME_GENERATOR_CLOCK_EXTERNAL_PHASE_LOCKED_TO_INTERNAL", Raised(Key.GENERATOR_CLOCK_SOURCE));
 

@@ -150,7 +150,7 @@ namespace TelbeRen.ValiFrame.Instruments
 			}
 			m_Values[Key.ConnectionStatus] = () => Connected.ToString();
 			m_Values[Key.InstrumentType] = () => m_Bert?.Model ?? "";
-			m_Values[Key.ReferenceClockAdjustment] = () => ReferenceClockAdjusted.ToString();
+			m_Values[Key.ReferenceClockAdjustment] = () => ReferenceClockInHertz.ToString();
 			m_ReferenceClock.ValueChanged += delegate { MarkChanged(Key.ReferenceClockAdjustment); };
 		}
 
@@ -193,8 +193,10 @@ namespace TelbeRen.ValiFrame.Instruments
 		public bool AutoExternalDataRate { get { return m_AutoDataRate.Value; } }
 		/// <summary>Where the generator takes its clock from.</summary>
 		public FrameGeneratorClockSource GeneratorClockSource { get { return m_ClockSource.Value; } }
-		/// <summary>The reference clock in Hz the instrument locked to; the requested one while not connected.</summary>
-		public double ReferenceClockAdjusted { get { return Connected ? m_ReferenceClockActual : m_ReferenceClock.Value; } }
+		/// <summary>The reference clock in MHz the instrument locked to; the requested one while not connected.</summary>
+		public double ReferenceClockAdjusted { get { return ReferenceClockInHertz / 1e6; } }
+
+		private double ReferenceClockInHertz { get { return Connected ? m_ReferenceClockActual : m_ReferenceClock.Value; } }
 		/// <summary>The analyzer recovers its clock from the data.</summary>
 		public bool UseClockRecovery { get { return m_UseClockRecovery.Value; } }
 		/// <summary>Clock recovery with the user's loop parameters.</summary>
