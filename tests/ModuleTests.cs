@@ -86,6 +86,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ScriptFilesAreWrittenForEachConnectedInstrument()
+		{
+			var module = LoadModule();
+			var generator = module.Init();
+			generator.ConnectionInfo = new GenericSystemConnectionInfo { BertAddress = "TCPIP0::localhost::hislip21::INSTR", LowSpeedGeneratorAddress = "TCPIP0::localhost::hislip22::INSTR" };
+			generator.Connect();
+			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(folder);
+			try
+			{
+				module.GenerateValiFrameScripts(folder);
+
+				foreach (string name in generator.InstrumentNames)
+				{
+					Assert.Equal(module.GetScript(false, name), File.ReadAllText(Path.Combine(folder, name + ".txt")));
+				}
+				Assert.Equal(2, Directory.GetFiles(folder).Length);
+			}
+			finally
+			{
+				generator.Disconnect();
+				Directory.Delete(folder, true);
+			}
+		}
+
+		[Fact]
 		public void AboutBoxShowsNameAndStandardAndCloses()
 		{
 			var module = LoadModule();
