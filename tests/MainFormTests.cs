@@ -216,8 +216,13 @@ namespace Tests
 				Assert.True(generator.CommonInterferenceEnabled);
 				Gui.Press(interference, "Reset");
 				Assert.False(generator.CommonInterferenceEnabled);
+				// Shown again, the dialog drops what was not applied.
+				gui.Get<CheckBox>("CommonEnabled", form: interference).Checked = true;
 				Gui.Press(interference, "Close");
 				Assert.False(interference.Visible);
+				gui.Get<Button>("InterferenceButton").PerformClick();
+				Assert.False(gui.Get<CheckBox>("CommonEnabled", form: interference).Checked);
+				Gui.Press(interference, "Close");
 
 				gui.Get<Button>("TimingDialogButton").PerformClick();
 				var timing = gui.Dialog<TimingSetupDialog>("m_TimingSetupDialog");
@@ -486,6 +491,7 @@ namespace Tests
 				m_Log.Add(form.Text + ": " + string.Join(" ", All(form).OfType<Label>().Select(l => l.Text)));
 				if (Answer != null && Answer(form))
 					continue;
+				// A file dialog's second combo box is its file name (the first one, its filter).
 				var fileBox = All(form).Where(c => c.GetType() == typeof(ComboBox)).Skip(1).FirstOrDefault();
 				if (FileName != null && form.Text != "Browse For Folder" && fileBox != null)
 					fileBox.Text = FileName;
