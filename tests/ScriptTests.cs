@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Stubs.Bert;
 using TelbeRen.ValiFrame.Base;
 using TelbeRen.ValiFrame.Instruments;
 using TelbeRen.ValiFrame.UserInterface;
@@ -10,6 +13,43 @@ namespace Tests
 	public class ScriptTests
 	{
 		private const string Script = "# generic script\nSYNC: 0xA5 x2  # twice\r\nIDLE: 0101 loop\n\nDATA: 0x0f\n";
+
+		private const string LsGenAddress = "TCPIP0::localhost::hislip3::INSTR";
+
+		[Fact]
+		public void DownloadsEachInstrumentsSequenceAndWritesItsPatternFiles()
+		{
+			var standard = KnownStandards.GetFromCommandLineSwitches(new[] { "gui.exe", "-standard=Generic" });
+			Assert.True(new VFComponentLoader().Load(standard.Value.DllFileName, out VFComponent component));
+			var module = (IApplicationControl)component.CreateInstance();
+			FrameGenerator generator = module.Init();
+			((UserControl)module).Controls.Find("ScriptTextBox", true)[0].Text = Script;
+			generator.ConnectionInfo = new GenericSystemConnectionInfo { BertAddress = "TCPIP0::localhost::hislip0::INSTR", LowSpeedGeneratorAddress = LsGenAddress };
+			var raised = new List<FrameGeneratorParameters>();
+			generator.DisplayRequest += parameters => raised.Add(parameters);
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+			generator.Connect();
+			try
+			{
+				generator.PreProcessScripts(module);
+				generator.GeneratePatternSequences();
+				generator.DownloadSequences(folder);
+				string before = generator.GetSequencerStateName(generator.GetSequencerState());
+				generator.BreakSequencerLoop();
+
+				Assert.Equal("IDLE DATA", before + " " + generator.GetSequencerStateName(generator.GetSequencerState()));
+				Assert.Equal("DATA", BertSession.Open(LsGenAddress, true).GetBlockName(2));
+				Assert.Equal(new[] { "LSG_DATA.txt", "LSG_IDLE.txt", "LSG_SYNC.txt", "M8020A_DATA.txt", "M8020A_IDLE.txt", "M8020A_SYNC.txt" },
+					Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name, System.StringComparer.Ordinal));
+				Assert.Equal("10100101", File.ReadAllText(Path.Combine(folder, "M8020A_SYNC.txt")));
+				Assert.Contains(raised, parameters => parameters.TryGetValue(FrameGeneratorParameter.ReceivedFrames, out string value) && value == "");
+			}
+			finally
+			{
+				generator.Disconnect();
+				Directory.Delete(folder, true);
+			}
+		}
 
 		[Fact]
 		public void ParsesBlocksOfHexAndBinaryPatterns()
