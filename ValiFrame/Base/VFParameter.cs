@@ -41,6 +41,7 @@ namespace TelbeRen.ValiFrame.Base
 	public class VFParameter<T> : VFParameter
 	{
 		private T m_Value;
+		private T m_Default;
 
 		/// <summary>
 		/// Creates a parameter whose value and default are <paramref name="defaultValue"/>.
@@ -48,7 +49,7 @@ namespace TelbeRen.ValiFrame.Base
 		public VFParameter(string name, T defaultValue) : base(name)
 		{
 			m_Value = defaultValue;
-			Default = defaultValue;
+			m_Default = defaultValue;
 		}
 
 		/// <summary>
@@ -73,11 +74,6 @@ namespace TelbeRen.ValiFrame.Base
 			}
 		}
 
-		/// <summary>
-		/// The value that <see cref="SetToDefault"/> restores.
-		/// </summary>
-		public T Default { get; private set; }
-
 		/// <inheritdoc/>
 		public override string Text
 		{
@@ -88,7 +84,7 @@ namespace TelbeRen.ValiFrame.Base
 		/// <inheritdoc/>
 		public override void SetToDefault()
 		{
-			Value = Default;
+			Value = m_Default;
 		}
 
 		/// <summary>
@@ -96,7 +92,7 @@ namespace TelbeRen.ValiFrame.Base
 		/// </summary>
 		public void SetValueAndDefault(T value)
 		{
-			Default = value;
+			m_Default = value;
 			Value = value;
 		}
 	}

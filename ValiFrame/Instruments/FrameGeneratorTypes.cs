@@ -288,11 +288,6 @@ namespace TelbeRen.ValiFrame.Instruments
 			SingleEndedHighLevel = singleEndedHighLevel;
 			SingleEndedLowLevel = singleEndedLowLevel;
 		}
-
-		internal OutputLevels Clone()
-		{
-			return (OutputLevels)MemberwiseClone();
-		}
 	}
 
 	/// <summary>
@@ -361,11 +356,6 @@ namespace TelbeRen.ValiFrame.Instruments
 		/// Frequency in Hz.
 		/// </summary>
 		public double Frequency { get; set; }
-
-		internal JitterSource Clone()
-		{
-			return (JitterSource)MemberwiseClone();
-		}
 	}
 
 	/// <summary>
