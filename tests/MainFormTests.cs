@@ -133,6 +133,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AutoAlignOutOfSyncFailsAtTheTimeOutAndTheProgramGoesOn()
+		{
+			Gui.Run(gui =>
+			{
+				gui.Start();
+				// Connected without applying: no pattern, so the analyzer is out of sync.
+				gui.Answer = f => { Gui.All(f).OfType<CheckBox>().First().Checked = false; return false; };
+				gui.Connect();
+				gui.Invoke(gui.Form, "MainForm_KeyDown", null, new KeyEventArgs(Keys.Shift | Keys.Alt | Keys.D));
+				gui.Answer = f => { Gui.All(f).OfType<NumericUpDown>().First().Value = 1; return false; };
+				gui.Menu("SetAutoAlignTimeoutMenuItem").PerformClick();
+				gui.Answer = null;
+
+				gui.Get<Button>("AutoAlignButton").PerformClick();
+				Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ProgressDialog && f.Visible);
+				gui.Expect("Set Auto-Align Timeout", "Auto-Align Failed");
+			});
+		}
+
+		[Fact]
 		public void SavesTheSettingsAndLoadsThemBack()
 		{
 			Gui.Run(gui =>

@@ -13,9 +13,15 @@ namespace TelbeRen.ValiFrame.UserInterface
 	{
 		/// <summary>
 		/// Shows the message in a message box with the asked buttons and icon and returns the user's answer.
+		/// Called from another thread than the windows', the box is shown on the windows' thread.
 		/// </summary>
 		public override ResultE ShowMessage(string message, string title, OptionsE options, IconE icon)
 		{
+			Form window = Application.OpenForms.Cast<Form>().FirstOrDefault();
+			if (window != null && window.InvokeRequired)
+			{
+				return (ResultE)window.Invoke(new Func<ResultE>(() => ShowMessage(message, title, options, icon)));
+			}
 			MessageBoxButtons buttons = options == OptionsE.OKCancel ? MessageBoxButtons.OKCancel : MessageBoxButtons.OK;
 			MessageBoxIcon boxIcon = icon == IconE.Error ? MessageBoxIcon.Error : icon == IconE.Warning ? MessageBoxIcon.Warning : MessageBoxIcon.Information;
 			return MessageBox.Show(message, title, buttons, boxIcon) == DialogResult.OK ? ResultE.OK : ResultE.Cancel;
