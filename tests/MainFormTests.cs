@@ -76,7 +76,9 @@ namespace Tests
 				channels.Text = "Data0";
 				var high = gui.Get<VFValueTextBox>("HighLevelTextBox");
 				gui.Type(high, "300 mV");
-				gui.Get<ComboBox>("TerminationModeComboBox").SelectedItem = TerminationModeE.unterminated;
+				var termination = gui.Get<ComboBox>("TerminationModeComboBox");
+				Assert.Equal(new[] { "Unterminated", "50 Ω into GND", "100 Ω differential" }, termination.Items.Cast<object>().Select(termination.GetItemText));
+				termination.SelectedItem = TerminationModeE.unterminated;
 				gui.Get<Button>("ApplyLevelsButton").PerformClick();
 				gui.Expect();
 				Assert.Equal(0.3, bert.GetOutput(0).High, 6);
@@ -275,6 +277,8 @@ namespace Tests
 					gui.Menu("GenerateJBertFilesMenuItem").PerformClick();
 					Assert.Equal(new[] { "PostProcessedScript.txt" }, Directory.GetFiles(folder).Select(Path.GetFileName));
 					gui.Expect("Browse For Folder", "Generate J-BERT Files");
+					gui.Menu("GenerateValiFrameScriptFilesMenuItem").PerformClick();
+					gui.Expect("Generate ValiFrame Script Files");
 
 					gui.Connect();
 					gui.Menu("SetPatternPathMenuItem").PerformClick();
@@ -332,8 +336,11 @@ namespace Tests
 			Gui.Run(gui =>
 			{
 				gui.Start();
+				string version = null;
+				gui.Answer = f => { version = Gui.All(f).OfType<Label>().First(l => l.Text.StartsWith("Version")).Text; return false; };
 				gui.Menu("AboutMenuItem").PerformClick();
 				Assert.Single(gui.Dialogs);
+				Assert.Matches(@"^Version \d+(\.\d+)*$", version);
 			});
 		}
 

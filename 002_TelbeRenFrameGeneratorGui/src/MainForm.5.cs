@@ -399,6 +399,12 @@ namespace TelbeRen.FrameGeneratorGui{
 
     void GenerateValiFrameScriptFilesMenuItem_Click(Object sender, EventArgs e)
     {
+      if (!m_FrameGenerator.Connected)
+      {
+        Services.UserInteraction.ShowMessage("The ValiFrame script files are written one for each connected instrument: connect to the instruments first.",
+          "Generate ValiFrame Script Files", UserInteraction.OptionsE.Ok, UserInteraction.IconE.Information);
+        return;
+      }
       string folder = SelectFolder("Folder the ValiFrame script files are written to", "");
       if (folder == null)
         return;

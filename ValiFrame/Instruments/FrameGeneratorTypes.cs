@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace TelbeRen.ValiFrame.Instruments
 {
@@ -229,10 +230,13 @@ namespace TelbeRen.ValiFrame.Instruments
 		/// <summary>No mode chosen yet.</summary>
 		V50,
 		/// <summary>Terminated, without termination voltage (100 Ohm differential).</summary>
+		[Description("100 Ω differential")]
 		floating,
 		/// <summary>Unterminated.</summary>
+		[Description("Unterminated")]
 		unterminated,
 		/// <summary>Terminated with 50 Ohm into GND.</summary>
+		[Description("50 Ω into GND")]
 		unterminatedGNDTermination50
 	}
 

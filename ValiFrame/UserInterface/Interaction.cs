@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -36,6 +37,7 @@ namespace TelbeRen.ValiFrame.UserInterface
 		/// <summary>
 		/// Lets the combo box offer the parameter's visible values and follow its value; a selection
 		/// by the user sets the value. The combo box is hidden while the parameter is not visible.
+		/// A value with a <see cref="DescriptionAttribute"/> is shown as its description.
 		/// </summary>
 		public static void Bind<T>(ComboBox comboBox, VFEnum<T> parameter) where T : struct
 		{
@@ -55,6 +57,14 @@ namespace TelbeRen.ValiFrame.UserInterface
 			};
 			Action showAccess = () => comboBox.Visible = parameter.AccessRights.Value != VFAccessRights.NotVisible;
 
+			comboBox.Format += (sender, e) =>
+			{
+				var description = (DescriptionAttribute)Attribute.GetCustomAttribute(typeof(T).GetField(e.ListItem.ToString()), typeof(DescriptionAttribute));
+				if (description != null)
+				{
+					e.Value = description.Description;
+				}
+			};
 			comboBox.SelectedIndexChanged += (sender, e) =>
 			{
 				if (!updating && comboBox.SelectedIndex >= 0)
