@@ -157,8 +157,7 @@ namespace TelbeRen.FrameGeneratorGui
 		private void TimingSetupDialog_VisibleChanged(object sender, EventArgs e)
 		{
 			// On showing, the controls take the generator's values again, so changes that were
-			// not applied before the dialog was closed are discarded. The analyzer equalization
-			// keeps its selection: the generator holds none until one has been applied.
+			// not applied before the dialog was closed are discarded.
 			if (Visible)
 			{
 				m_Generator.DisplaySpecificSettings(new[] {
@@ -177,6 +176,7 @@ namespace TelbeRen.FrameGeneratorGui
 					FrameGeneratorParameter.ANALYZER_SSC_DEVIATION,
 					FrameGeneratorParameter.ANALYZER_SYMBOL_RATE,
 					FrameGeneratorParameter.ANALYZER_FOLLOW_SYSCLK,
+					FrameGeneratorParameter.ANALYZER_EQUALIZATION,
 					FrameGeneratorParameter.GENERATOR_CLOCK_SOURCE });
 			}
 		}

@@ -31,19 +31,20 @@ namespace TelbeRen.ValiFrame.Instruments
 		#region Outputs
 
 		/// <summary>
-		/// The levels of an output of the BERT: read from it when connected, else the stored ones.
+		/// The levels of an output of the BERT as stored: what it took when they were set while
+		/// connected, else what was set, loaded or restored.
 		/// </summary>
 		public OutputLevels GetLevels(FrameGeneratorChannel channel)
 		{
-			return GetLevels(m_Bert, m_Levels, channel);
+			return m_Levels[LevelSetting.SlotOf(channel)].Get();
 		}
 
 		/// <summary>
-		/// The levels of an output of the LS generator: read from it when connected, else the stored ones.
+		/// The levels of an output of the LS generator as stored, as <see cref="GetLevels"/>.
 		/// </summary>
 		public OutputLevels GetLsGenLevels(FrameGeneratorChannel channel)
 		{
-			return GetLevels(m_LsGenerator, m_LsGenLevels, channel);
+			return m_LsGenLevels[LevelSetting.SlotOf(channel)].Get();
 		}
 
 		/// <summary>
@@ -255,6 +256,15 @@ namespace TelbeRen.ValiFrame.Instruments
 		public IEnumerable<string> GetAvailableAnalyzerEqualizationValues()
 		{
 			return m_Bert?.AnalyzerEqualizations ?? new string[0];
+		}
+
+		// Connected, the analyzer equalization is one that the BERT offers: else its first.
+		private void KeepAnalyzerEqualizationOffered()
+		{
+			if (m_Bert != null && !m_Bert.AnalyzerEqualizations.Contains(m_AnalyzerEqualization.Value))
+			{
+				m_AnalyzerEqualization.Value = m_Bert.AnalyzerEqualizations.FirstOrDefault();
+			}
 		}
 
 		/// <summary>
@@ -538,13 +548,9 @@ namespace TelbeRen.ValiFrame.Instruments
 			return channel == FrameGeneratorChannel.RefClock ? BertSession.ClockOutput : (int)channel;
 		}
 
-		private static OutputLevels GetLevels(BertSession instrument, LevelSetting[] settings, FrameGeneratorChannel channel)
+		private static OutputLevels GetLevels(BertSession instrument, FrameGeneratorChannel channel)
 		{
-			if (instrument == null)
-			{
-				return settings[LevelSetting.SlotOf(channel)].Get();
-			}
-			OutputState state = instrument.GetOutput(OutputOf(channel == FrameGeneratorChannel.DataAll ? FrameGeneratorChannel.Data0 : channel));
+			OutputState state = instrument.GetOutput(OutputOf(channel));
 			var levels = new OutputLevels { Terminated = state.Terminated, HasTerminationVoltage = state.TerminationVoltage };
 			levels.SetLevels(state.High, state.Low);
 			return levels;
@@ -555,7 +561,7 @@ namespace TelbeRen.ValiFrame.Instruments
 			foreach (FrameGeneratorChannel single in Channels(instrument, channel))
 			{
 				instrument?.SetLevels(OutputOf(single), levels.SingleEndedHighLevel, levels.SingleEndedLowLevel, levels.Terminated, levels.HasTerminationVoltage);
-				settings[LevelSetting.SlotOf(single)].Set(instrument != null ? GetLevels(instrument, settings, single) : levels);
+				settings[LevelSetting.SlotOf(single)].Set(instrument != null ? GetLevels(instrument, single) : levels);
 			}
 		}
 

@@ -288,6 +288,7 @@ namespace TelbeRen.ValiFrame.Instruments
 				throw new InvalidDataException(fileName + " is not a settings file of the frame generator.");
 			}
 			FromXml(root, m_Settings);
+			KeepAnalyzerEqualizationOffered();
 			RaiseChanged();
 		}
 
@@ -297,6 +298,7 @@ namespace TelbeRen.ValiFrame.Instruments
 		public void RestoreDefaultSettings()
 		{
 			SetToDefault(m_Settings);
+			KeepAnalyzerEqualizationOffered();
 			RaiseChanged();
 		}
 
@@ -474,6 +476,7 @@ namespace TelbeRen.ValiFrame.Instruments
 			}
 			m_Bert = bert;
 			m_ReferenceClockActual = bert.ReferenceClock;
+			KeepAnalyzerEqualizationOffered();
 			MarkChanged(Key.ConnectionStatus, Key.InstrumentType, Key.ReferenceClockAdjustment);
 			RaiseChanged();
 		}
