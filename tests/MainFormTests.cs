@@ -22,6 +22,8 @@ namespace Tests
 	/// </summary>
 	public class MainFormTests
 	{
+		private const string LsGenAddress = "TCPIP0::localhost::hislip1::INSTR";
+
 		[Fact]
 		public void StartsWithTheModulesPanelOnceTheProtocolIsChosen()
 		{
@@ -60,7 +62,9 @@ namespace Tests
 				var bert = BertSession.Open(GenericSystemConnectionInfo.DefaultBertAddress);
 				bert.SetTiming(1e9, 0, BertClockSource.Internal, 100e6);
 				gui.Start();
+				gui.Answer = f => { Gui.All(f).OfType<TextBox>().Single(t => t.Name == "LsGenAddressTextBox").Text = LsGenAddress; return false; };
 				gui.Connect();
+				gui.Answer = null;
 
 				// Initialized, the instrument runs at the generator's data rate.
 				var generator = gui.Generator;
@@ -83,9 +87,25 @@ namespace Tests
 				gui.Expect();
 				Assert.Equal(0.3, bert.GetOutput(0).High, 6);
 				Assert.False(bert.GetOutput(0).Terminated);
+				gui.Get<TabControl>("VoltageLevelsTabControl").SelectedIndex = 1;
+				var lsGenChannels = gui.Get<ComboBox>("LsGenLevelChannelComboBox");
+				lsGenChannels.Text = "Data0";
+				gui.Get<RadioButton>("LsGenHighLowLevelRadioButton").Checked = true;
+				var lsGenHigh = gui.Get<VFValueTextBox>("LsGenHighLevelTextBox");
+				gui.Type(lsGenHigh, "300 mV");
+				gui.Get<Button>("LsGenApplyLevelsButton").PerformClick();
 
 				gui.Menu("DisconnectMenuItem").PerformClick();
 				Assert.Equal("&Connect...", gui.Get<Button>("ConnectApplyButton").Text);
+
+				// Connected again, both tabs show the levels the instruments are initialized with, and Apply keeps them.
+				gui.Connect();
+				channels.Text = lsGenChannels.Text = "Data0";
+				Assert.Equal(new[] { 0.3, 0.3 }, new[] { high.Value.Value, lsGenHigh.Value.Value }.Select(v => Math.Round(v, 6)));
+				gui.Get<Button>("ConnectApplyButton").PerformClick();
+				gui.Expect();
+				Assert.Equal(0.3, BertSession.Open(GenericSystemConnectionInfo.DefaultBertAddress).GetOutput(0).High, 6);
+				Assert.Equal(0.3, BertSession.Open(LsGenAddress, true).GetOutput(0).High, 6);
 			});
 		}
 
@@ -162,19 +182,53 @@ namespace Tests
 				string file = Path.Combine(Path.GetTempPath(), "MainFormTests.ltss");
 				File.Delete(file);
 				gui.Start();
-				gui.Connect();
+				// Saved while not connected, the file holds no analyzer equalization; loaded while connected, it applies.
 				gui.FileName = file;
+				gui.Menu("SaveSettingsMenuItem").PerformClick();
+				gui.Expect("Save settings to file");
+				gui.Connect();
+				gui.Menu("LoadSettingsMenuItem").PerformClick();
+				gui.Expect("Load settings from file");
+				File.Delete(file);
+
 				var force = gui.Get<CheckBox>("ForceAmplitudeCheckBox");
 				bool saved = force.Checked;
-
+				gui.Get<RadioButton>("HighLowLevelRadioButton").Checked = true;
+				gui.Get<ComboBox>("LevelChannelComboBox").Text = "Data0";
+				var high = gui.Get<VFValueTextBox>("HighLevelTextBox");
+				gui.Type(high, "400 mV");
 				gui.Menu("SaveSettingsMenuItem").PerformClick();
-				Assert.True(File.Exists(file));
+				gui.Type(high, "500 mV");
+				gui.Get<Button>("ApplyLevelsButton").PerformClick();
 				force.Checked = !saved;
 				Assert.Equal(!saved, gui.Generator.ForceAmplitudeEnabled);
 				gui.Menu("LoadSettingsMenuItem").PerformClick();
 				Assert.Equal(saved, gui.Generator.ForceAmplitudeEnabled);
 				Assert.Equal(saved, force.Checked);
+				Assert.Equal(0.4, high.Value.Value, 6);
+				Assert.Equal(0.4, BertSession.Open(GenericSystemConnectionInfo.DefaultBertAddress).GetOutput(0).High, 6);
 				gui.Expect("Save settings to file", "Load settings from file");
+			});
+		}
+
+		[Fact]
+		public void RestoreDefaultsSetsTheDefaultLevelsAndApplyGoesOn()
+		{
+			Gui.Run(gui =>
+			{
+				gui.Start();
+				gui.Connect();
+				gui.Get<RadioButton>("HighLowLevelRadioButton").Checked = true;
+				gui.Get<ComboBox>("LevelChannelComboBox").Text = "Data0";
+				var high = gui.Get<VFValueTextBox>("HighLevelTextBox");
+				gui.Type(high, "400 mV");
+				gui.Get<Button>("ApplyLevelsButton").PerformClick();
+
+				gui.Menu("RestoreDefaultsMenuItem").PerformClick();
+				Assert.Equal(0.2, high.Value.Value, 6);
+				gui.Get<Button>("ConnectApplyButton").PerformClick();
+				Assert.Equal(0.2, BertSession.Open(GenericSystemConnectionInfo.DefaultBertAddress).GetOutput(0).High, 6);
+				gui.Expect("Restore Defaults");
 			});
 		}
 
@@ -246,8 +300,16 @@ namespace Tests
 				Assert.False(gui.Get<CheckBox>("CommonEnabled", form: interference).Checked);
 				Gui.Press(interference, "Close");
 
+				// Shown again, the timing dialog drops an analyzer equalization that was not applied.
 				gui.Get<Button>("TimingDialogButton").PerformClick();
 				var timing = gui.Dialog<TimingSetupDialog>("m_TimingSetupDialog");
+				var equalization = gui.Get<ComboBox>("AnalyzerEqualizationComboBox", form: timing);
+				equalization.SelectedItem = "CTLE 6 dB";
+				gui.Get<Button>("AnalyzerEqualizationButton", form: timing).PerformClick();
+				equalization.SelectedItem = "CTLE 3 dB";
+				Gui.Press(timing, "Close");
+				gui.Get<Button>("TimingDialogButton").PerformClick();
+				Assert.Equal("CTLE 6 dB", equalization.SelectedItem);
 				Gui.Press(timing, "Apply");
 				Assert.True(timing.Visible);
 				Gui.Press(timing, "Close");
@@ -510,6 +572,8 @@ namespace Tests
 
 		private void AnswerDialogs()
 		{
+			// A file dialog shown again is the same form.
+			m_Answered.RemoveWhere(form => !form.Visible);
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 			{
 				if (!form.Modal || !form.Visible || form is ProgressDialog || !m_Answered.Add(form))
