@@ -31,6 +31,8 @@ namespace Tests
 			{
 				MainForm shown = null;
 				Control panel = null;
+				Form chosen = null;
+				gui.Answer = f => { chosen = f; return false; };
 				var watch = new System.Windows.Forms.Timer { Interval = 50 };
 				watch.Tick += (s, e) =>
 				{
@@ -49,6 +51,7 @@ namespace Tests
 				Program.Start(ProductGroupE.M8000, new string[0]);
 
 				gui.Expect("Choose protocol");
+				Assert.True(chosen.IsDisposed);
 				Assert.Equal("Generic Frame Generator", shown.Text);
 				Assert.IsAssignableFrom<IApplicationControl>(panel);
 			});
@@ -62,9 +65,11 @@ namespace Tests
 				var bert = BertSession.Open(GenericSystemConnectionInfo.DefaultBertAddress);
 				bert.SetTiming(1e9, 0, BertClockSource.Internal, 100e6);
 				gui.Start();
-				gui.Answer = f => { Gui.All(f).OfType<TextBox>().Single(t => t.Name == "LsGenAddressTextBox").Text = LsGenAddress; return false; };
+				Form connection = null;
+				gui.Answer = f => { connection = f; Gui.All(f).OfType<TextBox>().Single(t => t.Name == "LsGenAddressTextBox").Text = LsGenAddress; return false; };
 				gui.Connect();
 				gui.Answer = null;
+				Assert.True(connection.IsDisposed);
 
 				// Initialized, the instrument runs at the generator's data rate.
 				var generator = gui.Generator;
@@ -171,6 +176,13 @@ namespace Tests
 				gui.Get<Button>("AutoAlignButton").PerformClick();
 				Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ProgressDialog && f.Visible);
 				gui.Expect("Set Auto-Align Timeout", "Auto-Align Failed");
+
+				// After a task that threw, the next task runs under a progress dialog of its own again.
+				gui.Form.RunWithProgressDialog("Failing", () => throw new InvalidOperationException(), false);
+				gui.Expect("Critical Error");
+				Thread worker = null;
+				gui.Form.RunWithProgressDialog("Next", () => worker = Thread.CurrentThread, false);
+				Assert.NotEqual(Thread.CurrentThread, worker);
 			});
 		}
 
@@ -315,6 +327,16 @@ namespace Tests
 				Gui.Press(timing, "Close");
 				Assert.False(timing.Visible);
 				gui.Expect();
+
+				// Made without a main window, the dialogs hide on close as well.
+				var application = Gui.Field<IApplicationControl>(gui.Form, "m_ApplicationControl");
+				foreach (Form alone in new Form[] { new InterferenceSetupDialog(new FrameGenerator(), null), new TimingSetupDialog(new FrameGenerator(), application, null) })
+				{
+					alone.Show();
+					Gui.Press(alone, "Close");
+					Assert.False(alone.Visible);
+					alone.Dispose();
+				}
 			});
 		}
 

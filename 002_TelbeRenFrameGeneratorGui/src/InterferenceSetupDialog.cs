@@ -371,7 +371,10 @@ namespace TelbeRen.FrameGeneratorGui
             // Hiding instead of closing keeps this instance and its DisplayRequest subscription
             // alive for the next time it is shown.
             Hide();
-            m_MainFormInst.Select();
+            if (m_MainFormInst != null)
+            {
+                m_MainFormInst.Select();
+            }
         }
 
         private void InterferenceSetupDialog_FormClosing(object sender, FormClosingEventArgs e)
@@ -387,7 +390,10 @@ namespace TelbeRen.FrameGeneratorGui
             if (e.CloseReason == CloseReason.UserClosing)
             {
                 Hide();
-                m_MainFormInst.Select();
+                if (m_MainFormInst != null)
+                {
+                    m_MainFormInst.Select();
+                }
                 e.Cancel = true;
             }
         }

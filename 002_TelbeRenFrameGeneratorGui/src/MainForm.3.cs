@@ -715,9 +715,6 @@ namespace TelbeRen.FrameGeneratorGui
 				{
 					m_ProgressDialog.RunTask(progressDialogText, methodDelegate);
 				}
-				// The field is cleared so that later calls run with a fresh dialog and abort
-				// checks stop reporting the old one.
-				m_ProgressDialog = null;
 			}
 			catch (Exception ex)
 			{
@@ -725,6 +722,12 @@ namespace TelbeRen.FrameGeneratorGui
 					"Critical Error",
 					"An unknown error occurred. Please contact TelbeRen with the details below (press Ctrl+C to copy to clipboard).",
 					ex);
+			}
+			finally
+			{
+				// The field is cleared, also when the task threw, so that later calls run with a
+				// fresh dialog and abort checks stop reporting the old one.
+				m_ProgressDialog = null;
 			}
 		}
 		

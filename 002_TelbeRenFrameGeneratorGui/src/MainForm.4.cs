@@ -160,7 +160,8 @@ namespace TelbeRen.FrameGeneratorGui
 
         private void ConnectMenuItem_Click(object sender, System.EventArgs e)
         {
-            // The dialog is modal. Connected and ApplySetting are read only after it closes.
+            // The dialog is modal. Connected and ApplySetting are read only after it closes, and
+            // the dialog is disposed once they are read.
             ConnectionDialog connectionDialog = new ConnectionDialog(m_FrameGenerator, m_ApplicationControl);
             connectionDialog.QuickInfo.Active = this.QuickInfo.Active;
             connectionDialog.Owner = this;
@@ -175,6 +176,7 @@ namespace TelbeRen.FrameGeneratorGui
                     InitializeInstruments();
                 }, ExpertMode);
             }
+            connectionDialog.Dispose();
             // This runs on every exit from the connect dialog, whether or not a connection was
             // made.
             ResetBERValuesOnInstrument();

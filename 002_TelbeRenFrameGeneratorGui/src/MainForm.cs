@@ -479,8 +479,11 @@ namespace TelbeRen.FrameGeneratorGui
 			myForm.ResumeLayout(true);
 			myForm.ShowDialog();
 
-			// Read after the dialog closes; with a DropDownList this is the selected item's text.
-			return comboBox.Text;
+			// Read after the dialog closes and before it is disposed; with a DropDownList this is
+			// the selected item's text.
+			string protocol = comboBox.Text;
+			myForm.Dispose();
+			return protocol;
 		}
 
 		private bool CheckCommandLineSwitch(bool caseSensitive, string switchString)

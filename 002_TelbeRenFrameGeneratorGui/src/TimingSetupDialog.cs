@@ -582,7 +582,8 @@ namespace TelbeRen.FrameGeneratorGui
 			if (e.CloseReason == CloseReason.UserClosing)
 			{
 				Hide();
-				m_MainFormInst.Select();
+				if (m_MainFormInst != null)
+					m_MainFormInst.Select();
 				e.Cancel = true;
 			}
 		}
@@ -590,7 +591,8 @@ namespace TelbeRen.FrameGeneratorGui
 		private void CloseButton_Click(object sender, EventArgs e)
 		{
 			Hide();
-			m_MainFormInst.Select();
+			if (m_MainFormInst != null)
+				m_MainFormInst.Select();
 		}
 
 		private void AutoDataRateCheckBox_CheckedChanged(object sender, EventArgs e)
