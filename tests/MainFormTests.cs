@@ -102,6 +102,9 @@ namespace Tests
 
 				gui.Menu("DisconnectMenuItem").PerformClick();
 				Assert.Equal("&Connect...", gui.Get<Button>("ConnectApplyButton").Text);
+				// Disconnected, the level boxes hold no channel and entering them does nothing.
+				gui.Invoke(high, "OnEnter", EventArgs.Empty);
+				gui.Invoke(lsGenHigh, "OnEnter", EventArgs.Empty);
 
 				// Connected again, both tabs show the levels the instruments are initialized with, and Apply keeps them.
 				gui.Connect();
@@ -308,6 +311,8 @@ namespace Tests
 				gui.Get<CheckBox>("CommonEnabled", form: interference).Checked = true;
 				Gui.Press(interference, "Close");
 				Assert.False(interference.Visible);
+				gui.Get<Button>("ConnectApplyButton").PerformClick();
+				Assert.False(generator.CommonInterferenceEnabled);
 				gui.Get<Button>("InterferenceButton").PerformClick();
 				Assert.False(gui.Get<CheckBox>("CommonEnabled", form: interference).Checked);
 				Gui.Press(interference, "Close");

@@ -352,18 +352,16 @@ namespace TelbeRen.FrameGeneratorGui
 
         private void InterferenceSetupDialog_VisibleChanged(object sender, EventArgs e)
         {
-            // On showing, the controls take the generator's values again, so changes that were
-            // not applied before the dialog was closed are discarded.
-            if (Visible)
-            {
-                m_Generator.DisplaySpecificSettings(new[] {
-                    FrameGeneratorParameter.CommonInterferenceEnable,
-                    FrameGeneratorParameter.CommonInterferenceAmplitude,
-                    FrameGeneratorParameter.CommonInterferenceFrequency,
-                    FrameGeneratorParameter.DifferentialInterferenceEnable,
-                    FrameGeneratorParameter.DifferentialInterferenceAmplitude,
-                    FrameGeneratorParameter.DifferentialInterferenceFrequency });
-            }
+            // On showing and on hiding, the controls take the generator's values again, so
+            // changes that were not applied before the dialog was closed are discarded, and
+            // the main window's Apply does not send them.
+            m_Generator.DisplaySpecificSettings(new[] {
+                FrameGeneratorParameter.CommonInterferenceEnable,
+                FrameGeneratorParameter.CommonInterferenceAmplitude,
+                FrameGeneratorParameter.CommonInterferenceFrequency,
+                FrameGeneratorParameter.DifferentialInterferenceEnable,
+                FrameGeneratorParameter.DifferentialInterferenceAmplitude,
+                FrameGeneratorParameter.DifferentialInterferenceFrequency });
         }
 
         private void CloseButton_Click(object sender, EventArgs e)

@@ -177,12 +177,10 @@ namespace TelbeRen.FrameGeneratorGui
 
 		private void JitterSetupDialog_VisibleChanged(object sender, EventArgs e)
 		{
-			// On showing, the rows take the generator's values again, so changes that were not
-			// applied before the dialog was closed are discarded.
-			if (Visible)
-			{
-				DisplaySources();
-			}
+			// On showing and on hiding, the rows take the generator's values again, so
+			// changes that were not applied before the dialog was closed are discarded, and
+			// the main window's Apply does not send them.
+			DisplaySources();
 		}
 
 		private void JitterSetupDialog_FormClosing(object sender, FormClosingEventArgs e)

@@ -534,10 +534,14 @@ namespace TelbeRen.FrameGeneratorGui
                 }
             }
             // DataAll groups the data channels' level objects and is made only when there are at
-            // least two; with one data output an earlier DataAll entry is left in place.
+            // least two; otherwise an earlier DataAll entry is removed with the channels it grouped.
             if (outputLevelsList.Count > 1)
             {
                 m_Parameters.Levels[FrameGeneratorChannel.DataAll] = new GuiOutputLevels(outputLevelsList);
+            }
+            else
+            {
+                m_Parameters.Levels.Remove(FrameGeneratorChannel.DataAll);
             }
 
             // Initialize clock voltages.

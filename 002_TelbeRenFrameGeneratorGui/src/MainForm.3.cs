@@ -56,6 +56,10 @@ namespace TelbeRen.FrameGeneratorGui
 				// never reaches the hardware as its own channel.
 				m_Parameters.LsGenLevels[FrameGeneratorChannel.DataAll] = new GuiOutputLevels(outputList);
 			}
+			else
+			{
+				m_Parameters.LsGenLevels.Remove(FrameGeneratorChannel.DataAll);
+			}
 
 			// Same for the clock channel
 			FrameGeneratorChannel clockChannel = FrameGeneratorChannel.RefClock;

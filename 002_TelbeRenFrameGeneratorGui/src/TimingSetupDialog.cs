@@ -156,29 +156,27 @@ namespace TelbeRen.FrameGeneratorGui
 
 		private void TimingSetupDialog_VisibleChanged(object sender, EventArgs e)
 		{
-			// On showing, the controls take the generator's values again, so changes that were
-			// not applied before the dialog was closed are discarded.
-			if (Visible)
-			{
-				m_Generator.DisplaySpecificSettings(new[] {
-					FrameGeneratorParameter.GENERATOR_DATA_RATE,
-					FrameGeneratorParameter.GENERATOR_DATA_RATE_DEVIATION,
-					FrameGeneratorParameter.GENERATOR_AUTO_DATA_RATE,
-					FrameGeneratorParameter.GENERATOR_REF_CLOCK,
-					FrameGeneratorParameter.GENERATOR_REF_CLOCK_ACTUAL,
-					FrameGeneratorParameter.ANALYZER_USE_CDR,
-					FrameGeneratorParameter.ANALYZER_CUSTOM_CLOCK_RECOVERY,
-					FrameGeneratorParameter.ANALYZER_CDR_LOOP_BANDWIDTH,
-					FrameGeneratorParameter.ANALYZER_CDR_PEAKING,
-					FrameGeneratorParameter.M8000_CDR_LOOP_SELECTION,
-					FrameGeneratorParameter.ANALYZER_CDR_TRANSITION_DENSITY,
-					FrameGeneratorParameter.ANALYZER_SSC_TRACKING_ENABLED,
-					FrameGeneratorParameter.ANALYZER_SSC_DEVIATION,
-					FrameGeneratorParameter.ANALYZER_SYMBOL_RATE,
-					FrameGeneratorParameter.ANALYZER_FOLLOW_SYSCLK,
-					FrameGeneratorParameter.ANALYZER_EQUALIZATION,
-					FrameGeneratorParameter.GENERATOR_CLOCK_SOURCE });
-			}
+			// On showing and on hiding, the controls take the generator's values again, so
+			// changes that were not applied before the dialog was closed are discarded, and
+			// the main window's Apply does not send them.
+			m_Generator.DisplaySpecificSettings(new[] {
+				FrameGeneratorParameter.GENERATOR_DATA_RATE,
+				FrameGeneratorParameter.GENERATOR_DATA_RATE_DEVIATION,
+				FrameGeneratorParameter.GENERATOR_AUTO_DATA_RATE,
+				FrameGeneratorParameter.GENERATOR_REF_CLOCK,
+				FrameGeneratorParameter.GENERATOR_REF_CLOCK_ACTUAL,
+				FrameGeneratorParameter.ANALYZER_USE_CDR,
+				FrameGeneratorParameter.ANALYZER_CUSTOM_CLOCK_RECOVERY,
+				FrameGeneratorParameter.ANALYZER_CDR_LOOP_BANDWIDTH,
+				FrameGeneratorParameter.ANALYZER_CDR_PEAKING,
+				FrameGeneratorParameter.M8000_CDR_LOOP_SELECTION,
+				FrameGeneratorParameter.ANALYZER_CDR_TRANSITION_DENSITY,
+				FrameGeneratorParameter.ANALYZER_SSC_TRACKING_ENABLED,
+				FrameGeneratorParameter.ANALYZER_SSC_DEVIATION,
+				FrameGeneratorParameter.ANALYZER_SYMBOL_RATE,
+				FrameGeneratorParameter.ANALYZER_FOLLOW_SYSCLK,
+				FrameGeneratorParameter.ANALYZER_EQUALIZATION,
+				FrameGeneratorParameter.GENERATOR_CLOCK_SOURCE });
 		}
 
 		#region Private Methods
