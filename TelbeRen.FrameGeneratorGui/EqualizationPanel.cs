@@ -273,15 +273,15 @@ namespace TelbeRen.FrameGeneratorGui
 
             // Set up the range values for the coefficient bars
             PreCursorBar.Maximum        = (int)(1000 * (PreCursorBar.TopRightFloatValue - PreCursorBar.BottomLeftFloatValue));
-            PreCursorBar.LargeChange    = PreCursorBar.TickFrequency    = Math.Max(0, (int)(PreCursorBar.Maximum / 10));
+            PreCursorBar.LargeChange    = PreCursorBar.TickFrequency    = Math.Max(0, PreCursorBar.Maximum / 10);
             PostCursorBar.Maximum       = (int)(1000 * (PostCursorBar.TopRightFloatValue - PostCursorBar.BottomLeftFloatValue));
-            PostCursorBar.LargeChange   = PostCursorBar.TickFrequency   = Math.Max(0, (int)(PostCursorBar.Maximum / 10));
+            PostCursorBar.LargeChange   = PostCursorBar.TickFrequency   = Math.Max(0, PostCursorBar.Maximum / 10);
 
             // Set up the range values for the voltage bars
             EmphasizedBar.Maximum       = (int)(1000 * (EmphasizedBar.TopRightFloatValue - EmphasizedBar.BottomLeftFloatValue));
-            EmphasizedBar.LargeChange   = EmphasizedBar.TickFrequency   = Math.Max(0, (int)(EmphasizedBar.Maximum / 10));
+            EmphasizedBar.LargeChange   = EmphasizedBar.TickFrequency   = Math.Max(0, EmphasizedBar.Maximum / 10);
             DeEmphasizedBar.Maximum     = (int)(1000 * (DeEmphasizedBar.TopRightFloatValue - DeEmphasizedBar.BottomLeftFloatValue));
-            DeEmphasizedBar.LargeChange = DeEmphasizedBar.TickFrequency = Math.Max(0, (int)(DeEmphasizedBar.Maximum / 10));
+            DeEmphasizedBar.LargeChange = DeEmphasizedBar.TickFrequency = Math.Max(0, DeEmphasizedBar.Maximum / 10);
         }
 
         private void ApplyPreCursorBarRange(double postCursorBarValue)

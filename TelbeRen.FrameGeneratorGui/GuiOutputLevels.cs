@@ -214,16 +214,16 @@ namespace TelbeRen.FrameGeneratorGui
             //If we don't collect multiple output levels then there is no need to do anything (saves some cpu works).
             if (!IsCollection) return;
             //Use the average single ended levels of all as the base
-            double setseh = SingleEndedHighLevel;
+            double averageHighLevel = SingleEndedHighLevel;
             // Both averages are read before anything is written, so the low average is not taken
             // from levels the loop has already changed.
-            double setsel = SingleEndedLowLevel;
+            double averageLowLevel = SingleEndedLowLevel;
             //Set all to be just that
             foreach (var oll in m_OutputLevels)
             {
                 // Both levels are set in one call so each instance gets the averaged pair
                 // together.
-                oll.SetLevels(setseh, setsel);
+                oll.SetLevels(averageHighLevel, averageLowLevel);
             }
         }
         /// <summary>

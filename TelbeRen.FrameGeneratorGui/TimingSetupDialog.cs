@@ -64,7 +64,7 @@ namespace TelbeRen.FrameGeneratorGui
 
 			// Add event handler to the ValueChanged event to dynamically changes
 			// the available CDR Loop Selection values depending on the Bandwith.
-			LoopBandwidthTextBox.Value.ValueChanged += LoopBandwidthTextBoxValue_ValueChangedChanged;
+			LoopBandwidthTextBox.Value.ValueChanged += LoopBandwidthTextBoxValue_ValueChanged;
 
 			// Restore form position
 			WindowStartupPosition.RestoreFormPosition(this, Properties.Settings.Default.TimingDialogLocation);
@@ -76,8 +76,7 @@ namespace TelbeRen.FrameGeneratorGui
 			// updated. Only the keys present in the parameter set change the dialog.
 			if (InvokeRequired == true)
 			{
-				MethodInvoker methodDelegate = delegate { FrameGenerator_DisplayRequest(parameters); };
-				Invoke(methodDelegate);
+				Invoke((MethodInvoker)(() => FrameGenerator_DisplayRequest(parameters)));
 				return;
 			}
 
@@ -220,7 +219,7 @@ namespace TelbeRen.FrameGeneratorGui
 				}
 			}
 
-			bool internalClockRestricted = false;
+			bool clockRecoveryAllowed = false;
 			var availableClockSources = new List<FrameGeneratorClockSource>();
 
 			try
@@ -228,7 +227,7 @@ namespace TelbeRen.FrameGeneratorGui
 				// If this query throws, clock recovery counts as unavailable and the clock-source
 				// list stays empty. When connected, CDR is then turned off and the clock source
 				// panel is hidden.
-				internalClockRestricted = m_Generator.CanClockRecovery();
+				clockRecoveryAllowed = m_Generator.CanClockRecovery();
 				availableClockSources.AddRange(m_Generator.GetSupportedClockSources());
 			}
 			catch (Exception ex)
@@ -241,10 +240,10 @@ namespace TelbeRen.FrameGeneratorGui
 			ApplyGeneratorButton.Visible = (m_ApplicationControl.GetApplicationCapabilities() & IApplicationControl.ApplicationCapabilities.ANALYZER) != 0;
 
 			// CDR choices can be edited while disconnected, or when CanClockRecovery reports true.
-			CdrRadioButton.Enabled = SscGroup.Enabled = CdrGroup.Enabled = !m_Generator.Connected || internalClockRestricted == true;
+			CdrRadioButton.Enabled = SscGroup.Enabled = CdrGroup.Enabled = !m_Generator.Connected || clockRecoveryAllowed == true;
 
 			// Make sure we don't use CDR when we are not allowed to
-			if (m_Generator.Connected == true && internalClockRestricted == false)
+			if (m_Generator.Connected == true && clockRecoveryAllowed == false)
 				m_Generator.DisplayCustomParameters(new FrameGeneratorParameters(FrameGeneratorParameter.ANALYZER_USE_CDR, bool.FalseString));
 
 			// Update available loop configurations
@@ -283,7 +282,7 @@ namespace TelbeRen.FrameGeneratorGui
 						ClockSourceComboBox.Items.Add(m_ClockSourceItems[source]);
 				}
 				if (ClockSourceComboBox.Items.Count >= 1)
-					ClockSourceComboBox.SelectedIndex = (int)(Math.Min(index, ClockSourceComboBox.Items.Count - 1));
+					ClockSourceComboBox.SelectedIndex = Math.Min(index, ClockSourceComboBox.Items.Count - 1);
 
 				ClockSourcePanel.Visible = ClockSourceComboBox.Items.Count > 1;
 			}
@@ -297,22 +296,22 @@ namespace TelbeRen.FrameGeneratorGui
 		/// Example: 4e6 Hz gives LOOP1 and LOOP2. 8e6 Hz or more gives all four. Below 3e6 Hz, and
 		/// also for NaN, only LOOP1 is offered.
 		/// </summary>
-		private List<M8000CdrLoopSelectionE> GetAvailableCdrLoopSelectionValues(VFValue loopBandWidth)
+		private List<M8000CdrLoopSelectionE> GetAvailableCdrLoopSelectionValues(VFValue loopBandwidth)
 		{
-			List<M8000CdrLoopSelectionE> myList = new List<M8000CdrLoopSelectionE> {
+			List<M8000CdrLoopSelectionE> availableLoops = new List<M8000CdrLoopSelectionE> {
 				M8000CdrLoopSelectionE.LOOP1
 			};
 
-			if (loopBandWidth.Value >= 3000000)
-				myList.Add(M8000CdrLoopSelectionE.LOOP2);
+			if (loopBandwidth.Value >= 3000000)
+				availableLoops.Add(M8000CdrLoopSelectionE.LOOP2);
 
-			if (loopBandWidth.Value >= 5000000)
-				myList.Add(M8000CdrLoopSelectionE.LOOP3);
+			if (loopBandwidth.Value >= 5000000)
+				availableLoops.Add(M8000CdrLoopSelectionE.LOOP3);
 
-			if (loopBandWidth.Value >= 8000000)
-				myList.Add(M8000CdrLoopSelectionE.LOOP4);
+			if (loopBandwidth.Value >= 8000000)
+				availableLoops.Add(M8000CdrLoopSelectionE.LOOP4);
 
-			return myList;
+			return availableLoops;
 		}
 
 		private void UpdateParametersFromGui()
@@ -322,8 +321,7 @@ namespace TelbeRen.FrameGeneratorGui
 			{
 				// Invoke is synchronous, so m_Parameters is fully updated before a background
 				// caller goes on to send the values.
-				MethodInvoker methodDelegate = delegate { UpdateParametersFromGui(); };
-				Invoke(methodDelegate);
+				Invoke((MethodInvoker)(() => UpdateParametersFromGui()));
 				return;
 			}
 
@@ -474,17 +472,17 @@ namespace TelbeRen.FrameGeneratorGui
 		{
 			if (dictionary != null)
 			{
-				foreach (E status in dictionary.Keys)
+				foreach (E item in dictionary.Keys)
 				{
-					if (comboBox.Text == dictionary[status])
-						return status;
+					if (comboBox.Text == dictionary[item])
+						return item;
 				}
 			}
 
-			foreach (E status in Enum.GetValues(typeof(E)))
+			foreach (E item in Enum.GetValues(typeof(E)))
 			{
-				if (comboBox.Text == status.ToString())
-					return status;
+				if (comboBox.Text == item.ToString())
+					return item;
 			}
 
 			return default(E);
@@ -521,7 +519,7 @@ namespace TelbeRen.FrameGeneratorGui
 			CdrGroup.Enabled = SscGroup.Enabled = CdrRadioButton.Checked;
 		}
 
-		private void SscTrackingTheckBox_CheckedChanged(object sender, EventArgs e)
+		private void SscTrackingCheckBox_CheckedChanged(object sender, EventArgs e)
 		{
 			SscPanel.Enabled = SscTrackingCheckBox.Checked;
 		}
@@ -626,7 +624,7 @@ namespace TelbeRen.FrameGeneratorGui
 		/// </summary>
 		/// <param name="sender">Object which raised this event.</param>
 		/// <param name="e">Arguments passed to this event handler.</param>
-		private void LoopBandwidthTextBoxValue_ValueChangedChanged(object sender, EventArgs e)
+		private void LoopBandwidthTextBoxValue_ValueChanged(object sender, EventArgs e)
 		{
 			// Update available loop configurations
 			int loopSelectionIndex = loopSelectionComboBox.SelectedIndex;
@@ -995,7 +993,7 @@ namespace TelbeRen.FrameGeneratorGui
 			this.SscTrackingCheckBox.Text = "SSC Tracking";
 			this.QuickInfo.SetToolTip(this.SscTrackingCheckBox, "Allow CDR to track SSC");
 			this.SscTrackingCheckBox.UseVisualStyleBackColor = true;
-			this.SscTrackingCheckBox.CheckedChanged += new System.EventHandler(this.SscTrackingTheckBox_CheckedChanged);
+			this.SscTrackingCheckBox.CheckedChanged += new System.EventHandler(this.SscTrackingCheckBox_CheckedChanged);
 			// 
 			// CdrGroup
 			// 
