@@ -31,9 +31,9 @@ namespace TelbeRen.FrameGeneratorGui{
       // The radio button picks the meaning of this box: single-ended high level in LH mode,
       // differential amplitude in VOD mode.
       if (HighLowLevelRadioButton.Checked) // LH mode
-        SelectedOutputLevel.SingleEndedHighLevel = ((VFParameter<double>)HighLevelTextBox.Value).Value;
+        SelectedOutputLevel.SingleEndedHighLevel = HighLevelTextBox.Value.Value;
       else // VOD mode
-        SelectedOutputLevel.DifferentialAmplitude = ((VFParameter<double>)HighLevelTextBox.Value).Value;
+        SelectedOutputLevel.DifferentialAmplitude = HighLevelTextBox.Value.Value;
       SetEqualizationVoltageHint();
     }
     void LsGenHighLevelTextBox_ValueEntered(Object sender, EventArgs e)
@@ -41,9 +41,9 @@ namespace TelbeRen.FrameGeneratorGui{
       if (m_Parameters.LsGenLevels.Count == 0) // may crash if count==0
         return;
       if (LsGenHighLowLevelRadioButton.Checked) // LH mode
-        LsGenSelectedOutputLevel.SingleEndedHighLevel = ((VFParameter<double>)LsGenHighLevelTextBox.Value).Value;
+        LsGenSelectedOutputLevel.SingleEndedHighLevel = LsGenHighLevelTextBox.Value.Value;
       else // VOD mode
-        LsGenSelectedOutputLevel.DifferentialAmplitude = ((VFParameter<double>)LsGenHighLevelTextBox.Value).Value;
+        LsGenSelectedOutputLevel.DifferentialAmplitude = LsGenHighLevelTextBox.Value.Value;
     }
 
     /// <summary>
@@ -54,9 +54,9 @@ namespace TelbeRen.FrameGeneratorGui{
       if (m_Parameters.Levels.Count == 0) // may crash if count==0
         return;
       if (HighLowLevelRadioButton.Checked) // LH mode
-        SelectedOutputLevel.SingleEndedLowLevel = ((VFParameter<double>)LowLevelTextBox.Value).Value;
+        SelectedOutputLevel.SingleEndedLowLevel = LowLevelTextBox.Value.Value;
       else // VOD mode
-        SelectedOutputLevel.Offset = ((VFParameter<double>)LowLevelTextBox.Value).Value;
+        SelectedOutputLevel.Offset = LowLevelTextBox.Value.Value;
       SetEqualizationVoltageHint();
     }
 
@@ -65,9 +65,9 @@ namespace TelbeRen.FrameGeneratorGui{
       if (m_Parameters.LsGenLevels.Count == 0) // may crash if count==0
         return;
       if (LsGenHighLowLevelRadioButton.Checked) // LH mode
-        LsGenSelectedOutputLevel.SingleEndedLowLevel = ((VFParameter<double>)LsGenLowLevelTextBox.Value).Value;
+        LsGenSelectedOutputLevel.SingleEndedLowLevel = LsGenLowLevelTextBox.Value.Value;
       else // VOD mode
-        LsGenSelectedOutputLevel.Offset = ((VFParameter<double>)LsGenLowLevelTextBox.Value).Value;
+        LsGenSelectedOutputLevel.Offset = LsGenLowLevelTextBox.Value.Value;
     }
 
     void TerminationMode_ValueChanged(Object sender, EventArgs e)
@@ -75,12 +75,12 @@ namespace TelbeRen.FrameGeneratorGui{
       if (m_Parameters.Levels.Count == 0) // may crash if count==0
         return;
       // read GUI and update parameters
-      if (((VFParameter<TerminationModeE>)m_TerminationMode).Value == TerminationModeE.unterminated)
+      if (m_TerminationMode.Value == TerminationModeE.unterminated)
       {
         SelectedOutputLevel.Terminated = false;
         SelectedOutputLevel.HasTerminationVoltage = false;
       }
-      else if (((VFParameter<TerminationModeE>)m_TerminationMode).Value == TerminationModeE.unterminatedGNDTermination50)
+      else if (m_TerminationMode.Value == TerminationModeE.unterminatedGNDTermination50)
       {
         SelectedOutputLevel.Terminated = true;
         SelectedOutputLevel.HasTerminationVoltage = true;
@@ -99,12 +99,12 @@ namespace TelbeRen.FrameGeneratorGui{
       if (m_Parameters.LsGenLevels.Count == 0) // may crash if count==0
         return;
       // read GUI and update parameters
-      if (((VFParameter<TerminationModeE>)m_LsGenTerminationMode).Value == TerminationModeE.unterminated)
+      if (m_LsGenTerminationMode.Value == TerminationModeE.unterminated)
       {
         LsGenSelectedOutputLevel.Terminated = false;
         LsGenSelectedOutputLevel.HasTerminationVoltage = false;
       }
-      else if (((VFParameter<TerminationModeE>)m_LsGenTerminationMode).Value == TerminationModeE.unterminatedGNDTermination50)
+      else if (m_LsGenTerminationMode.Value == TerminationModeE.unterminatedGNDTermination50)
       {
         LsGenSelectedOutputLevel.Terminated = true;
         LsGenSelectedOutputLevel.HasTerminationVoltage = true;
@@ -123,7 +123,7 @@ namespace TelbeRen.FrameGeneratorGui{
       // Pull every field from the GUI first, so the apply uses current values and not only the
       // checkbox state.
       UpdateParametersFromGui();
-      applyLevelsButton_Click(sender, e);
+      ApplyLevelsButton_Click(sender, e);
     }
 
     #region Jitter tab events
@@ -153,7 +153,7 @@ namespace TelbeRen.FrameGeneratorGui{
 
     #endregion
 
-    #region Interference tab events (GenericAdvancedFeaturesDialog)
+    #region Interference tab events (InterferenceSetupDialog)
 
     void InterferenceButton_Click(Object sender, EventArgs e)
     {
@@ -709,16 +709,13 @@ namespace TelbeRen.FrameGeneratorGui{
 
     void MainForm_KeyDown(Object sender, KeyEventArgs eventArgs)
     {
-      Keys modifiers = eventArgs.Modifiers;
-      Keys keyCode = eventArgs.KeyCode;
-
       // Shift+Alt+D shows the debug menu; only Shift and Alt are checked, so extra modifiers such
       // as Ctrl do not block it.
       if (eventArgs.Shift)
       {
         if (eventArgs.Alt)
         {
-          if (keyCode == Keys.D)
+          if (eventArgs.KeyCode == Keys.D)
           {
             DebugMenuItem.Visible = true;
             return;

@@ -16,7 +16,7 @@ namespace TelbeRen.FrameGeneratorGui
             ComponentResourceManager resources = new ComponentResourceManager(typeof(TelbeRen.FrameGeneratorGui.MainForm));
             this.QuickInfo = new ToolTip(components);
             this.LoadSettingsButton = new Button();
-            this.LaveSettingsButton = new Button();
+            this.SaveSettingsButton = new Button();
             this.ConnectApplyButton = new Button();
             this.CloseButton = new Button();
             this.TerminationModeComboBox = new ComboBox();
@@ -58,7 +58,7 @@ namespace TelbeRen.FrameGeneratorGui
             toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
             RestoreDefaultsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             RestartSequencerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            modeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            OptionsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             ExpertModeMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             PollSequencerStatusMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             ShowTooltipsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -106,7 +106,7 @@ namespace TelbeRen.FrameGeneratorGui
             label2 = new Label();
             LsGenLowLevelTextBox = new VFValueTextBox();
             LsGenHighLevelTextBox = new VFValueTextBox();
-            FrequencyGroupBox = new System.Windows.Forms.GroupBox();
+            TimingGroupBox = new System.Windows.Forms.GroupBox();
             TimingStatusLabel = new System.Windows.Forms.Label();
             LoadSettingsFileDialog = new System.Windows.Forms.OpenFileDialog();
             SaveSettingsFileDialog = new System.Windows.Forms.SaveFileDialog();
@@ -132,7 +132,7 @@ namespace TelbeRen.FrameGeneratorGui
             ForceAmplitudePanel.SuspendLayout();
             LsGeneratorVoltageLevelsTabPage.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(LsGenVoltageTrackBar)).BeginInit();
-            FrequencyGroupBox.SuspendLayout();
+            TimingGroupBox.SuspendLayout();
             SequencerGroupBox.SuspendLayout();
             ErrorRatioGroupBox.SuspendLayout();
             groupBox4.SuspendLayout();
@@ -157,16 +157,16 @@ namespace TelbeRen.FrameGeneratorGui
             this.LoadSettingsButton.UseVisualStyleBackColor = true;
             this.LoadSettingsButton.Click += new System.EventHandler(this.LoadSettingsMenuItem_Click);
             // 
-            // LaveSettingsButton
+            // SaveSettingsButton
             // 
-            this.LaveSettingsButton.Location = new System.Drawing.Point(234, 534);
-            this.LaveSettingsButton.Name = "LaveSettingsButton";
-            this.LaveSettingsButton.Size = new System.Drawing.Size(144, 32);
-            this.LaveSettingsButton.TabIndex = 9;
-            this.LaveSettingsButton.Text = "&Apply and Save...";
-            this.QuickInfo.SetToolTip(this.LaveSettingsButton, "Apply parameters and save them to a file");
-            this.LaveSettingsButton.UseVisualStyleBackColor = true;
-            this.LaveSettingsButton.Click += new System.EventHandler(this.SaveSettingsMenuItem_Click);
+            this.SaveSettingsButton.Location = new System.Drawing.Point(234, 534);
+            this.SaveSettingsButton.Name = "SaveSettingsButton";
+            this.SaveSettingsButton.Size = new System.Drawing.Size(144, 32);
+            this.SaveSettingsButton.TabIndex = 9;
+            this.SaveSettingsButton.Text = "&Apply and Save...";
+            this.QuickInfo.SetToolTip(this.SaveSettingsButton, "Apply parameters and save them to a file");
+            this.SaveSettingsButton.UseVisualStyleBackColor = true;
+            this.SaveSettingsButton.Click += new System.EventHandler(this.SaveSettingsMenuItem_Click);
             // 
             // ConnectApplyButton
             // 
@@ -255,7 +255,7 @@ namespace TelbeRen.FrameGeneratorGui
             this.ApplyLevelsButton.Text = "Apply Levels";
             this.QuickInfo.SetToolTip(this.ApplyLevelsButton, "Click to apply all voltage levels and equalization to the instruments");
             this.ApplyLevelsButton.UseVisualStyleBackColor = true;
-            this.ApplyLevelsButton.Click += new System.EventHandler(this.applyLevelsButton_Click);
+            this.ApplyLevelsButton.Click += new System.EventHandler(this.ApplyLevelsButton_Click);
             // 
             // VoltageTrackBar
             // 
@@ -292,7 +292,7 @@ namespace TelbeRen.FrameGeneratorGui
             this.ManualTriggerButton.Text = "Manual Trigger";
             this.QuickInfo.SetToolTip(this.ManualTriggerButton, resources.GetString("ManualTriggerButton.ToolTip"));
             this.ManualTriggerButton.UseVisualStyleBackColor = true;
-            this.ManualTriggerButton.Click += new System.EventHandler(this.ManualTriggerButtonButton_Click);
+            this.ManualTriggerButton.Click += new System.EventHandler(this.ManualTriggerButton_Click);
             // 
             // ErrorRatioTextBox
             // 
@@ -433,7 +433,7 @@ namespace TelbeRen.FrameGeneratorGui
             this.FileMenuItem,
             this.AboutMenuItem,
             this.InstrumentsMenuItem,
-            this.modeToolStripMenuItem,
+            this.OptionsMenuItem,
             this.DebugMenuItem});
             this.MainMenu.Location = new System.Drawing.Point(0, 0);
             this.MainMenu.Name = "MainMenu";
@@ -580,15 +580,15 @@ namespace TelbeRen.FrameGeneratorGui
             this.RestartSequencerMenuItem.Text = "Restart Sequencer";
             this.RestartSequencerMenuItem.Click += new System.EventHandler(this.RestartSequencerMenuItem_Click);
             // 
-            // modeToolStripMenuItem
+            // OptionsMenuItem
             // 
-            this.modeToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.OptionsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ExpertModeMenuItem,
             this.PollSequencerStatusMenuItem,
             this.ShowTooltipsMenuItem});
-            this.modeToolStripMenuItem.Name = "modeToolStripMenuItem";
-            this.modeToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
-            this.modeToolStripMenuItem.Text = "Options";
+            this.OptionsMenuItem.Name = "OptionsMenuItem";
+            this.OptionsMenuItem.Size = new System.Drawing.Size(61, 20);
+            this.OptionsMenuItem.Text = "Options";
             // 
             // ExpertModeMenuItem
             // 
@@ -964,7 +964,7 @@ namespace TelbeRen.FrameGeneratorGui
             this.LsGenApplyLevelsButton.TabIndex = 10;
             this.LsGenApplyLevelsButton.Text = "Apply Levels";
             this.LsGenApplyLevelsButton.UseVisualStyleBackColor = true;
-            this.LsGenApplyLevelsButton.Click += new System.EventHandler(this.applyLsGenLevelsButton_Click);
+            this.LsGenApplyLevelsButton.Click += new System.EventHandler(this.LsGenApplyLevelsButton_Click);
             // 
             // LsGenLowLevelLabel
             // 
@@ -1066,16 +1066,16 @@ namespace TelbeRen.FrameGeneratorGui
             this.LsGenHighLevelTextBox.ValueEntered += new System.EventHandler(this.LsGenHighLevelTextBox_ValueEntered);
             this.LsGenHighLevelTextBox.Enter += new System.EventHandler(this.LsGenHighLevelTextBox_Enter);
             // 
-            // FrequencyGroupBox
+            // TimingGroupBox
             // 
-            this.FrequencyGroupBox.Controls.Add(this.TimingDialogButton);
-            this.FrequencyGroupBox.Controls.Add(this.TimingStatusLabel);
-            this.FrequencyGroupBox.Location = new System.Drawing.Point(384, 32);
-            this.FrequencyGroupBox.Name = "FrequencyGroupBox";
-            this.FrequencyGroupBox.Size = new System.Drawing.Size(200, 104);
-            this.FrequencyGroupBox.TabIndex = 1;
-            this.FrequencyGroupBox.TabStop = false;
-            this.FrequencyGroupBox.Text = "Timing";
+            this.TimingGroupBox.Controls.Add(this.TimingDialogButton);
+            this.TimingGroupBox.Controls.Add(this.TimingStatusLabel);
+            this.TimingGroupBox.Location = new System.Drawing.Point(384, 32);
+            this.TimingGroupBox.Name = "TimingGroupBox";
+            this.TimingGroupBox.Size = new System.Drawing.Size(200, 104);
+            this.TimingGroupBox.TabIndex = 1;
+            this.TimingGroupBox.TabStop = false;
+            this.TimingGroupBox.Text = "Timing";
             // 
             // TimingStatusLabel
             // 
@@ -1247,8 +1247,8 @@ namespace TelbeRen.FrameGeneratorGui
             this.Controls.Add(this.groupBox4);
             this.Controls.Add(this.ErrorRatioGroupBox);
             this.Controls.Add(this.ConnectApplyButton);
-            this.Controls.Add(this.FrequencyGroupBox);
-            this.Controls.Add(this.LaveSettingsButton);
+            this.Controls.Add(this.TimingGroupBox);
+            this.Controls.Add(this.SaveSettingsButton);
             this.Controls.Add(this.CloseButton);
             this.Controls.Add(this.MainMenu);
             this.Controls.Add(this.LevelGroupBox);
@@ -1277,7 +1277,7 @@ namespace TelbeRen.FrameGeneratorGui
             LsGeneratorVoltageLevelsTabPage.ResumeLayout(false);
             LsGeneratorVoltageLevelsTabPage.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(LsGenVoltageTrackBar)).EndInit();
-            FrequencyGroupBox.ResumeLayout(false);
+            TimingGroupBox.ResumeLayout(false);
             SequencerGroupBox.ResumeLayout(false);
             ErrorRatioGroupBox.ResumeLayout(false);
             ErrorRatioGroupBox.PerformLayout();

@@ -32,7 +32,7 @@ namespace TelbeRen.FrameGeneratorGui
 
             if (parameters.ContainsKey(FrameGeneratorParameter.ReceivedFrames))
             {
-                ReceivedTextBox.Text = "0"; // When a new frame is loaded to generator, reset ReceivedFramesDisplay.
+                ReceivedTextBox.Text = "0"; // When a new frame is loaded to generator, reset ReceivedTextBox.
             }
 
             if (parameters.ContainsKey(FrameGeneratorParameter.RatioMode))
@@ -348,10 +348,9 @@ namespace TelbeRen.FrameGeneratorGui
                 // until the thread finishes on its own.
                 m_AbortOutputStatePolling.Set();
 
-                bool done = true;
                 if (m_OutputStatePollingThread != null && m_OutputStatePollingThread.IsAlive)
                 {
-                    RunWithProgressDialog("Waiting On Thread", () => done = WaitOnThread(ref m_OutputStatePollingThread), false);
+                    RunWithProgressDialog("Waiting On Thread", () => WaitOnThread(ref m_OutputStatePollingThread), false);
                 }
 
                 if (m_AbortOutputStatePolling == null)
@@ -379,10 +378,9 @@ namespace TelbeRen.FrameGeneratorGui
                 if (m_AbortOutputStatePolling != null)
                     m_AbortOutputStatePolling.Set();
 
-                bool done = true;
                 if (m_OutputStatePollingThread != null && m_OutputStatePollingThread.IsAlive)
                 {
-                    RunWithProgressDialog("Waiting On Thread", () => done = WaitOnThread(ref m_OutputStatePollingThread), false);
+                    RunWithProgressDialog("Waiting On Thread", () => WaitOnThread(ref m_OutputStatePollingThread), false);
                 }
             }
         }

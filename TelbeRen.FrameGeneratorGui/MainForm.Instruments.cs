@@ -64,7 +64,7 @@ namespace TelbeRen.FrameGeneratorGui
 			// Same for the clock channel
 			FrameGeneratorChannel clockChannel = FrameGeneratorChannel.RefClock;
 			// The clock entry is handled apart from the data channels and never joins the
-			// AllChannels collection.
+			// DataAll collection.
 			if (m_OutputCaps.LsGenHasClockOutput)
 			{
 				// Save the clock level separately
@@ -153,7 +153,7 @@ namespace TelbeRen.FrameGeneratorGui
 			// tracker PM2946 (VF-42)
 			WaitForInstruments();
 			// after initialization we don't want to show error-counts from previous period 
-			// referring to m_LastMeasuredErrorRatio we show the reset of analyzer
+			// referring to m_LastMeasurementResult we show the reset of analyzer
 			ResetBERValuesOnInstrument();
 		}
 
@@ -334,7 +334,7 @@ namespace TelbeRen.FrameGeneratorGui
 				{
 					foreach (KeyValuePair<FrameGeneratorChannel, GuiOutputLevels> channelOutputLevels in m_Parameters.Levels)
 					{
-						// Collection entries such as AllChannels only group other channels.
+						// Collection entries such as DataAll only group other channels.
 						// Sending them would apply the same levels twice or hit an unknown
 						// channel.
 						if (channelOutputLevels.Value.IsCollection)
@@ -808,7 +808,7 @@ namespace TelbeRen.FrameGeneratorGui
 					ShowSequencer(sequencerState, sequencerStateName);
 
 					// Wait until the next update is needed
-					while (DateTime.Now.Subtract(referenceTime).TotalMilliseconds < 250)
+					while (DateTime.Now.Subtract(referenceTime).TotalMilliseconds < SequencerPollIntervalMs)
 					{
 						Thread.Sleep(25);
 					}
@@ -971,7 +971,7 @@ namespace TelbeRen.FrameGeneratorGui
 					ShowErrorRatio(measurementResult, analyzerState);
 
 					// Wait until the next update is needed
-					while (DateTime.Now.Subtract(referenceTime).TotalMilliseconds < 250)
+					while (DateTime.Now.Subtract(referenceTime).TotalMilliseconds < BerPollIntervalMs)
 					{
 						Thread.Sleep(25);
 					}
@@ -1010,13 +1010,13 @@ namespace TelbeRen.FrameGeneratorGui
 			// If the received counter moved since the last poll, bits are still arriving. A clock
 			// or sync loss reported by the analyzer is then not shown, and the ratio is displayed
 			// instead.
-			bool updateRequired = !(measurementResult.ReceivedCounter == m_LastMeasurementResult.ReceivedCounter);
+			bool receivedCounterChanged = !(measurementResult.ReceivedCounter == m_LastMeasurementResult.ReceivedCounter);
 			m_LastMeasurementResult = measurementResult;
-			if (analyzerState == AnalyzerState.ClockLoss && updateRequired == false)
+			if (analyzerState == AnalyzerState.ClockLoss && receivedCounterChanged == false)
 			{
 				ErrorRatioTextBox.Text = "Clock Loss";
 			}
-			else if (analyzerState == AnalyzerState.SyncLoss && updateRequired == false)
+			else if (analyzerState == AnalyzerState.SyncLoss && receivedCounterChanged == false)
 			{
 				ErrorRatioTextBox.Text = "Sync Loss";
 			}

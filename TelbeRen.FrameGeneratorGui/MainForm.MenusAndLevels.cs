@@ -273,7 +273,7 @@ namespace TelbeRen.FrameGeneratorGui
             catch { }
         }
 
-        private void ManualTriggerButtonButton_Click(object sender, EventArgs e)
+        private void ManualTriggerButton_Click(object sender, EventArgs e)
         {
             try
             {
@@ -807,7 +807,7 @@ namespace TelbeRen.FrameGeneratorGui
             }
         }
 
-        private void applyLevelsButton_Click(object sender, EventArgs e)
+        private void ApplyLevelsButton_Click(object sender, EventArgs e)
         {
             RunWithProgressDialog("Apply Levels", delegate()
             {
@@ -818,7 +818,7 @@ namespace TelbeRen.FrameGeneratorGui
             }, false);
         }
 
-        private void applyLsGenLevelsButton_Click(object sender, EventArgs e)
+        private void LsGenApplyLevelsButton_Click(object sender, EventArgs e)
         {
             RunWithProgressDialog("Apply Levels", delegate()
             {

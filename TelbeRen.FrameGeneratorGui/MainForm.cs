@@ -102,10 +102,10 @@ namespace TelbeRen.FrameGeneratorGui
 		private Label label13;
 		private Button ApplyLevelsButton;
 		private TrackBar VoltageTrackBar;
-		private GroupBox FrequencyGroupBox;
+		private GroupBox TimingGroupBox;
 		private Button JitterSscButton;
 		private Button LoadSettingsButton;
-		private Button LaveSettingsButton;
+		private Button SaveSettingsButton;
 		private Button CloseButton;
 		private OpenFileDialog LoadSettingsFileDialog;
 		private SaveFileDialog SaveSettingsFileDialog;
@@ -122,7 +122,7 @@ namespace TelbeRen.FrameGeneratorGui
 		private Label ErrorsLabel;
 		private Button StartErrorRatioMeasurementButton;
 		private Label ErrorRatioTextBox;
-		private ToolStripMenuItem modeToolStripMenuItem;
+		private ToolStripMenuItem OptionsMenuItem;
 		private ToolStripMenuItem ExpertModeMenuItem;
 		private ComboBox TerminationModeComboBox;
 		private Label label7;
@@ -424,7 +424,7 @@ namespace TelbeRen.FrameGeneratorGui
 		{
 			if (m_ToolsMenu != null)
 			{
-				var pos = MainMenu.Items.IndexOf(modeToolStripMenuItem);
+				var pos = MainMenu.Items.IndexOf(OptionsMenuItem);
 				// The module's tools menu goes right after the "mode" menu. If the mode item is
 				// not in MainMenu, IndexOf returns -1 and the tools menu is inserted first.
 				MainMenu.Items.Insert(pos + 1, m_ToolsMenu);
@@ -490,15 +490,15 @@ namespace TelbeRen.FrameGeneratorGui
 		{
 			foreach (string arg in Environment.GetCommandLineArgs())
 			{
-				string temp = arg;
+				string argument = arg;
 				if (!caseSensitive)
 				{
 					// Only the argument is lowered, so switchString must already be lowercase when
 					// matching without case.
-					temp = temp.ToLower();
+					argument = argument.ToLower();
 				}
 
-				if (temp == switchString)
+				if (argument == switchString)
 				{
 					return true;
 				}
