@@ -43,7 +43,7 @@ namespace Tests
 			var generator = module.Init();
 
 			Assert.True(generator.UseSequencer && generator.UseInterferenceSetup() && generator.Use50OhmToGNDTermination && generator.UseForceAmplitudeLevel);
-			Assert.Contains(generator.SettingsList, element => element is VFObjectList && ((VFObjectList)element).Name == "Main GUI");
+			Assert.Contains(generator.SettingsList, element => element is VFObjectList list && list.Name == "Main GUI");
 			Assert.NotNull(generator.GeneratePatternSequence(module.GetScript(true, null)));
 		}
 

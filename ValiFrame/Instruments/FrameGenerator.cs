@@ -443,8 +443,7 @@ namespace TelbeRen.ValiFrame.Instruments
 		{
 			get
 			{
-				BertSession bert = m_Bert, lsGenerator = m_LsGenerator;
-				return new[] { bert, lsGenerator }.TakeWhile(session => session != null).Select(session => session.Model).ToArray();
+				return new[] { m_Bert, m_LsGenerator }.TakeWhile(session => session != null).Select(session => session.Model).ToArray();
 			}
 		}
 
